@@ -325,7 +325,7 @@ namespace ImaDokoBoard
         public bool AutoReloaded { get; set; } = true;
 
         /// <summary>
-        /// 自動リロード間隔（秒）
+        /// 自動リロード間隔（分）
         /// </summary>
         public int AutoReloadInterval { get; set; } = 10;
 

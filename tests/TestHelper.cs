@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ImaDokoBoard.Tests
+{
+    /// <summary>
+    /// Settings for a test: a new shared folder, an ID, a name and a key pair, with the folders
+    /// Program prepares and no files left beside the runner from an earlier test.
+    /// </summary>
+    static class TestHelper
+    {
+        public const string OWN_ID = "taro";
+        public const string OWN_NAME = "山田太郎";
+
+        static string publicKey;
+        static string privateKey;
+
+        public static void Setup()
+        {
+            if (publicKey == null)
+            {
+                Mail.CreateRSAKeys(out publicKey, out privateKey);
+            }
+            string common = Path.Combine(Path.GetTempPath(), "board-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(common);
+            Settings.Instance = new Settings { CommonFolder = common, UserID = OWN_ID, UserName = OWN_NAME, PublicKey = publicKey, PrivateKey = privateKey };
+            Status.Instance = new Status();
+            foreach (string name in new[] { Status.LOG_FILE_NAME, Settings.SETTING_FILE_NAME, Mail.TRUSTED_FINGER_PRINT_FILE_NAME })
+            {
+                File.Delete(Path.Combine(Application.StartupPath, name));
+            }
+            if (Directory.Exists(Mail.GetPrivatePostDirectory()))
+            {
+                Directory.Delete(Mail.GetPrivatePostDirectory(), true);
+            }
+            Status.CreateCommission();
+            Map.CreatMap();
+            Mail.CreatePost();
+            Mail.CreateParentTemp();
+            Mail.SetPublicKey(OWN_ID, publicKey);
+        }
+
+        public static string Common(string name)
+        {
+            return Path.Combine(Settings.Instance.CommonFolder, name);
+        }
+
+        public static string[] ReadLines(string path)
+        {
+            return File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
+        }
+
+        public static void WriteLines(string path, params string[] lines)
+        {
+            File.WriteAllLines(path, lines, Encoding.GetEncoding("Shift_JIS"));
+        }
+    }
+}
