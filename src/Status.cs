@@ -280,12 +280,17 @@ namespace ImaDokoBoard
                             continue;
                         }
                         string[] ss2 = ss.Split(SEPARATOR.ToCharArray());
-                        // Unlike ReadStatus, lines are not checked for length here. A line with
-                        // fewer than 8 fields whose ID matches would fail on the index 5 to 7
-                        // writes before the resize below.
+                        // Unlike ReadStatus, lines are not checked for length here. A short line
+                        // whose ID matches is widened to 12 fields before any field is written.
                         if (ss2[0] == id)
                         {
                             isExist = true;
+                            // Fields added by the resize are null, and string.Join writes them as
+                            // empty.
+                            if (ss2.Length < 12)
+                            {
+                                Array.Resize(ref ss2, 12);
+                            }
                             if (name != null)
                             {
                                 ss2[1] = name;
@@ -305,13 +310,6 @@ namespace ImaDokoBoard
                             ss2[5] = s1;
                             ss2[6] = s2;
                             ss2[7] = applicationEvent;
-                            // Short lines are widened to 12 fields so the optional columns can be
-                            // set. Fields added by the resize are null, and string.Join writes
-                            // them as empty.
-                            if (ss2.Length < 12)
-                            {
-                                Array.Resize(ref ss2, 12);
-                            }
                             if (version != null)
                             {
                                 ss2[8] = version;
@@ -360,12 +358,12 @@ namespace ImaDokoBoard
             {
                 return;
             }
-            // After a restore the update is applied again on top of the restored file. Execution
-            // then continues here and also writes stb1, which was built from the shorter text, and
-            // logs the line a second time.
+            // After a restore the update is applied again on top of the restored file, and the
+            // shorter text built here is not written.
             if (RestoreStatus(stb1.ToString()))
             {
                 WriteStatus(id, name, dest, back, status, applicationEvent, version, address, memo, floor);
+                return;
             }
 
             using (FileStream fs = FileUtility.GetFileStream(path, FileMode.Create, FileAccess.Write, FileShare.None))
@@ -574,10 +572,11 @@ namespace ImaDokoBoard
                 return;
             }
             // Same pattern as in WriteStatus: the recursive call redoes the read and update on the
-            // restored file, and the write below still runs afterwards with this call's stb1.
+            // restored file, and this call's stb1 is not written.
             if (RestoreStatus(stb1.ToString()))
             {
                 ReadWriteStatus(ref dataTable, ref isAbsent, id, name, dest, back, status, applicationEvent, version, address, memo, floor);
+                return;
             }
 
             using (FileStream fs = FileUtility.GetFileStream(path, FileMode.Create, FileAccess.Write, FileShare.None))
@@ -747,16 +746,10 @@ namespace ImaDokoBoard
         {
             string[] ss = Directory.GetFiles(GetCommissionDirectory());
 
-            var sd = new SortedDictionary<DateTime, string>();
-            foreach (var e in ss)
-            {
-                DateTime d = File.GetLastAccessTime(e);
-                // SortedDictionary.Add throws on a duplicate key, so two queued files with the
-                // same last-access time stop the whole pass.
-                sd.Add(d, e);
-            }
+            // Sorted by last-access time; files with the same time are all kept.
+            Array.Sort(Array.ConvertAll(ss, File.GetLastAccessTime), ss);
 
-            foreach (var e in sd.Values)
+            foreach (var e in ss)
             {
                 // The file may have been taken by another instance between the listing and this
                 // point.
@@ -803,6 +796,7 @@ namespace ImaDokoBoard
                 string dest = ss2[2];
 
                 string path = GetStatusFileFullName();
+            readStatus:
                 StringBuilder stb1 = new StringBuilder();
                 using (FileStream fs = FileUtility.GetFileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
                 {
@@ -861,9 +855,12 @@ namespace ImaDokoBoard
                 {
                     return;
                 }
-                // Unlike the other writers, the result is ignored here, so the request is merged
-                // into the text that was just read even when the file had been restored.
-                RestoreStatus(stb1.ToString());
+                // When the file had been restored, the request is merged again into the restored
+                // file.
+                if (RestoreStatus(stb1.ToString()))
+                {
+                    goto readStatus;
+                }
 
                 using (FileStream fs = FileUtility.GetFileStream(path, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
@@ -968,12 +965,16 @@ namespace ImaDokoBoard
         }
 
         /// <summary>
-        /// Unlike the status readers, this opens the log directly, so a missing log file throws.
-        /// Lines with 5 or fewer fields or an unparsable time are skipped. Lines with 6 or 7 fields
-        /// pass that test but then fail on ss[6] or ss[7] when the row is added.
+        /// A missing log file gives an empty list. Lines with fewer than 8 fields or an unparsable
+        /// time are skipped.
         /// </summary>
         public static void ReadLog(DataGridView dataGridView, DateTime startDateTime, DateTime endDateTime)
         {
+            if (!File.Exists(GetLogFileFullName()))
+            {
+                dataGridView.Rows.Clear();
+                return;
+            }
             using (StreamReader sr = new StreamReader(GetLogFileFullName(), Encoding.GetEncoding("Shift_JIS")))
             {
                 dataGridView.Rows.Clear();
@@ -986,7 +987,7 @@ namespace ImaDokoBoard
                     }
                     string[] ss = s.Split(SEPARATOR.ToCharArray());
                     DateTime d;
-                    if (ss.Length <= 5 || !DateTime.TryParse(ss[5], out d))
+                    if (ss.Length < 8 || !DateTime.TryParse(ss[5], out d))
                     {
                         continue;
                     }
@@ -1038,7 +1039,7 @@ namespace ImaDokoBoard
         /// <summary>
         /// Each text filter is run through RegexEscape and matched anywhere in its field without
         /// regard to case, so an empty filter matches everything. Unlike ReadLog, each date bound
-        /// applies only when it is enabled. Only 11 cells are added here, without Floor.
+        /// applies only when it is enabled.
         /// </summary>
         public static void SearchLog(DataGridView dataGridView,
             bool startDateTimeEnabled, DateTime startDateTime,
@@ -1047,6 +1048,11 @@ namespace ImaDokoBoard
             string dest, string back, string status,
             string updateUser, string applicationEvent)
         {
+            if (!File.Exists(GetLogFileFullName()))
+            {
+                dataGridView.Rows.Clear();
+                return;
+            }
             using (StreamReader sr = new StreamReader(GetLogFileFullName(), Encoding.GetEncoding("Shift_JIS")))
             {
                 RegexOptions regexOptions = RegexOptions.None;
@@ -1077,7 +1083,7 @@ namespace ImaDokoBoard
                     }
                     string[] ss = s.Split(SEPARATOR.ToCharArray());
                     DateTime d;
-                    if (ss.Length <= 5 || !DateTime.TryParse(ss[5], out d))
+                    if (ss.Length < 8 || !DateTime.TryParse(ss[5], out d))
                     {
                         continue;
                     }
@@ -1102,6 +1108,7 @@ namespace ImaDokoBoard
                     string version = "？";
                     string address = "？";
                     string memo = "";
+                    string floor = "";
                     if (ss.Length > 8 && ss[8] != "")
                     {
                         version = ss[8];
@@ -1114,7 +1121,11 @@ namespace ImaDokoBoard
                     {
                         memo = ss[10];
                     }
-                    dataGridView.Rows.Add(ss[0], ss[1], ss[2], ss[3], ss[4], ss[5], ss[6], ss[7], version, address, memo);
+                    if (ss.Length > 11 && ss[11] != "")
+                    {
+                        floor = ss[11];
+                    }
+                    dataGridView.Rows.Add(ss[0], ss[1], ss[2], ss[3], ss[4], ss[5], ss[6], ss[7], version, address, memo, floor);
                 }
             }
         }
