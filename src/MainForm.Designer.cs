@@ -32,6 +32,25 @@ namespace ImaDokoBoard
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonReload = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
+            this.toolStripDropDownButtonView = new System.Windows.Forms.ToolStripDropDownButton();
+            this.toolStripMenuItemTable = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemMap = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripMenuItemDestAndBack = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemMemo = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripMenuItemLeftRotation = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemRightRotation = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemOptimizeView = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemCentering = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemViewFixed = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripMenuItemMapSetting = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemMapPrint = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripLabelFloor = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripComboBoxFloor = new System.Windows.Forms.ToolStripComboBox();
+            this.pictureBoxMap = new System.Windows.Forms.PictureBox();
+            this.printDocumentMap = new System.Drawing.Printing.PrintDocument();
             this.dataGridView = new System.Windows.Forms.DataGridView();
             this.ColumnID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColumnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -67,6 +86,7 @@ namespace ImaDokoBoard
             this.timerBlink = new System.Windows.Forms.Timer(this.components);
             this.toolStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMap)).BeginInit();
             this.panelEdit.SuspendLayout();
             this.contextMenuStripNotify.SuspendLayout();
             this.SuspendLayout();
@@ -75,7 +95,10 @@ namespace ImaDokoBoard
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripButtonReload,
-            this.toolStripButtonDelete});
+            this.toolStripButtonDelete,
+            this.toolStripDropDownButtonView,
+            this.toolStripLabelFloor,
+            this.toolStripComboBoxFloor});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(584, 25);
@@ -95,6 +118,127 @@ namespace ImaDokoBoard
             this.toolStripButtonDelete.Name = "toolStripButtonDelete";
             this.toolStripButtonDelete.Text = "削除";
             this.toolStripButtonDelete.Click += new System.EventHandler(this.toolStripButtonDelete_Click);
+            // 
+            // toolStripDropDownButtonView
+            // 
+            this.toolStripDropDownButtonView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripDropDownButtonView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItemTable,
+            this.toolStripMenuItemMap,
+            this.toolStripSeparator1,
+            this.toolStripMenuItemDestAndBack,
+            this.toolStripMenuItemMemo,
+            this.toolStripSeparator2,
+            this.toolStripMenuItemLeftRotation,
+            this.toolStripMenuItemRightRotation,
+            this.toolStripMenuItemOptimizeView,
+            this.toolStripMenuItemCentering,
+            this.toolStripMenuItemViewFixed,
+            this.toolStripSeparator3,
+            this.toolStripMenuItemMapSetting,
+            this.toolStripMenuItemMapPrint});
+            this.toolStripDropDownButtonView.Name = "toolStripDropDownButtonView";
+            this.toolStripDropDownButtonView.Text = "表示";
+            // 
+            // toolStripMenuItemTable
+            // 
+            this.toolStripMenuItemTable.Name = "toolStripMenuItemTable";
+            this.toolStripMenuItemTable.Text = "表";
+            this.toolStripMenuItemTable.Click += new System.EventHandler(this.toolStripMenuItemTable_Click);
+            // 
+            // toolStripMenuItemMap
+            // 
+            this.toolStripMenuItemMap.Name = "toolStripMenuItemMap";
+            this.toolStripMenuItemMap.Text = "地図";
+            this.toolStripMenuItemMap.Click += new System.EventHandler(this.toolStripMenuItemMap_Click);
+            // 
+            // toolStripMenuItemDestAndBack
+            // 
+            this.toolStripMenuItemDestAndBack.Name = "toolStripMenuItemDestAndBack";
+            this.toolStripMenuItemDestAndBack.Text = "行先・戻";
+            this.toolStripMenuItemDestAndBack.Click += new System.EventHandler(this.toolStripMenuItemDestAndBack_Click);
+            // 
+            // toolStripMenuItemMemo
+            // 
+            this.toolStripMenuItemMemo.Name = "toolStripMenuItemMemo";
+            this.toolStripMenuItemMemo.Text = "備考";
+            this.toolStripMenuItemMemo.Click += new System.EventHandler(this.toolStripMenuItemMemo_Click);
+            // 
+            // toolStripMenuItemLeftRotation
+            // 
+            this.toolStripMenuItemLeftRotation.Name = "toolStripMenuItemLeftRotation";
+            this.toolStripMenuItemLeftRotation.Text = "左回転";
+            this.toolStripMenuItemLeftRotation.Click += new System.EventHandler(this.toolStripMenuItemLeftRotation_Click);
+            // 
+            // toolStripMenuItemRightRotation
+            // 
+            this.toolStripMenuItemRightRotation.Name = "toolStripMenuItemRightRotation";
+            this.toolStripMenuItemRightRotation.Text = "右回転";
+            this.toolStripMenuItemRightRotation.Click += new System.EventHandler(this.toolStripMenuItemRightRotation_Click);
+            // 
+            // toolStripMenuItemOptimizeView
+            // 
+            this.toolStripMenuItemOptimizeView.Name = "toolStripMenuItemOptimizeView";
+            this.toolStripMenuItemOptimizeView.Text = "全体表示";
+            this.toolStripMenuItemOptimizeView.Click += new System.EventHandler(this.toolStripMenuItemOptimizeView_Click);
+            // 
+            // toolStripMenuItemCentering
+            // 
+            this.toolStripMenuItemCentering.Name = "toolStripMenuItemCentering";
+            this.toolStripMenuItemCentering.Text = "自分を中央に";
+            this.toolStripMenuItemCentering.Click += new System.EventHandler(this.toolStripMenuItemCentering_Click);
+            // 
+            // toolStripMenuItemViewFixed
+            // 
+            this.toolStripMenuItemViewFixed.CheckOnClick = true;
+            this.toolStripMenuItemViewFixed.Name = "toolStripMenuItemViewFixed";
+            this.toolStripMenuItemViewFixed.Text = "ビュー固定";
+            this.toolStripMenuItemViewFixed.CheckedChanged += new System.EventHandler(this.toolStripMenuItemViewFixed_CheckedChanged);
+            // 
+            // toolStripMenuItemMapSetting
+            // 
+            this.toolStripMenuItemMapSetting.Name = "toolStripMenuItemMapSetting";
+            this.toolStripMenuItemMapSetting.Text = "地図の設定";
+            this.toolStripMenuItemMapSetting.Click += new System.EventHandler(this.toolStripMenuItemMapSetting_Click);
+            // 
+            // toolStripMenuItemMapPrint
+            // 
+            this.toolStripMenuItemMapPrint.Name = "toolStripMenuItemMapPrint";
+            this.toolStripMenuItemMapPrint.Text = "地図の印刷";
+            this.toolStripMenuItemMapPrint.Click += new System.EventHandler(this.toolStripMenuItemMapPrint_Click);
+            // 
+            // toolStripLabelFloor
+            // 
+            this.toolStripLabelFloor.Name = "toolStripLabelFloor";
+            this.toolStripLabelFloor.Text = "フロア";
+            // 
+            // toolStripComboBoxFloor
+            // 
+            this.toolStripComboBoxFloor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.toolStripComboBoxFloor.Name = "toolStripComboBoxFloor";
+            this.toolStripComboBoxFloor.Size = new System.Drawing.Size(80, 25);
+            this.toolStripComboBoxFloor.SelectedIndexChanged += new System.EventHandler(this.toolStripComboBoxFloor_SelectedIndexChanged);
+            // 
+            // pictureBoxMap
+            // 
+            this.pictureBoxMap.BackColor = System.Drawing.Color.White;
+            this.pictureBoxMap.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pictureBoxMap.Location = new System.Drawing.Point(0, 25);
+            this.pictureBoxMap.Name = "pictureBoxMap";
+            this.pictureBoxMap.Size = new System.Drawing.Size(584, 380);
+            this.pictureBoxMap.TabIndex = 3;
+            this.pictureBoxMap.TabStop = false;
+            this.pictureBoxMap.Visible = false;
+            this.pictureBoxMap.SizeChanged += new System.EventHandler(this.pictureBoxMap_SizeChanged);
+            this.pictureBoxMap.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxMap_Paint);
+            this.pictureBoxMap.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMap_MouseDoubleClick);
+            this.pictureBoxMap.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMap_MouseDown);
+            this.pictureBoxMap.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMap_MouseMove);
+            this.pictureBoxMap.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMap_MouseUp);
+            // 
+            // printDocumentMap
+            // 
+            this.printDocumentMap.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocumentMap_PrintPage);
             // 
             // dataGridView
             // 
@@ -382,6 +526,7 @@ namespace ImaDokoBoard
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(584, 461);
             this.Controls.Add(this.dataGridView);
+            this.Controls.Add(this.pictureBoxMap);
             this.Controls.Add(this.panelEdit);
             this.Controls.Add(this.toolStrip);
             this.KeyPreview = true;
@@ -392,6 +537,7 @@ namespace ImaDokoBoard
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMap)).EndInit();
             this.panelEdit.ResumeLayout(false);
             this.panelEdit.PerformLayout();
             this.contextMenuStripNotify.ResumeLayout(false);
@@ -405,6 +551,25 @@ namespace ImaDokoBoard
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton toolStripButtonReload;
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;
+        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButtonView;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemTable;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMap;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDestAndBack;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMemo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemLeftRotation;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemRightRotation;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemOptimizeView;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemCentering;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewFixed;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMapSetting;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMapPrint;
+        private System.Windows.Forms.ToolStripLabel toolStripLabelFloor;
+        private System.Windows.Forms.ToolStripComboBox toolStripComboBoxFloor;
+        private System.Windows.Forms.PictureBox pictureBoxMap;
+        private System.Drawing.Printing.PrintDocument printDocumentMap;
         private System.Windows.Forms.DataGridView dataGridView;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColumnID;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColumnName;

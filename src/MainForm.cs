@@ -40,6 +40,32 @@ namespace ImaDokoBoard
         /// </summary>
         private bool blinkTurned;
 
+        /// <summary>
+        /// 地図
+        /// </summary>
+        private Map map;
+
+        /// <summary>
+        /// フロアの一覧を更新中（選択の変更を地図に反映しない）
+        /// </summary>
+        private bool floorItemsUpdating;
+
+        private float currentX;
+        private float currentY;
+        private float mouseDownX;
+        private float mouseDownY;
+        private bool movesEnabled;
+
+        /// <summary>
+        /// ドラッグ中の選択されたセルの基点のID（地図を移動する場合はnull）
+        /// </summary>
+        private string movingID;
+
+        /// <summary>
+        /// クリックとみなすマウスの移動量（ピクセル）
+        /// </summary>
+        private const float TOLERANCE_INTERVAL = 5;
+
         private Icon iconHito = Properties.Resources.Hito;
         private Icon iconHitoTurn = Properties.Resources.HitoTurn;
 
@@ -64,10 +90,22 @@ namespace ImaDokoBoard
             dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["ID"] };
             dataGridView.DataSource = dataTable;
 
+            pictureBoxMap.MouseWheel += pictureBoxMap_MouseWheel;
+            map = new Map(pictureBoxMap, dataTable);
+            map.RotationIndex = Settings.Instance.RotationIndex;
+            map.Scale = Settings.Instance.Scale;
+            map.BaseX = Settings.Instance.BaseX;
+            map.BaseY = Settings.Instance.BaseY;
+            map.SizeChange();
+            toolStripMenuItemViewFixed.Checked = Settings.Instance.ViewFixed;
+            ApplyViewType();
+
             // 起動を書き込む
             Status.Instance.ReadWriteStatus(ref dataTable, ref isAbsent, Settings.Instance.UserID, Settings.Instance.UserName, null, null, null, "起動", Application.ProductVersion, Mail.GetIPV4Address(), null, null);
             ReloadStatus();
             SelectMember(Settings.Instance.UserID);
+            map.CurrentID = Settings.Instance.UserID;
+            map.Draw();
 
             timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
             timerReload.Enabled = Settings.Instance.AutoReloaded;
@@ -111,7 +149,48 @@ namespace ImaDokoBoard
             Status.Instance.AcceptCommissionStatus();
             Status.Instance.ReadStatus(ref dataTable, ref isAbsent);
             Status.Instance.RefreshStatusCheck();
+            RefreshFloorItems();
+            map.RefreshMap(false);
+            map.Draw();
             RefreshView();
+        }
+
+        /// <summary>
+        /// フロアの一覧（空白は全フロア）を状態一覧から作り直す
+        /// </summary>
+        private void RefreshFloorItems()
+        {
+            floorItemsUpdating = true;
+            string floor = map.CurrentFloor;
+            toolStripComboBoxFloor.Items.Clear();
+            toolStripComboBoxFloor.Items.Add("");
+            foreach (DataRow row in dataTable.Rows)
+            {
+                if (!toolStripComboBoxFloor.Items.Contains(row["Floor"].ToString()))
+                {
+                    toolStripComboBoxFloor.Items.Add(row["Floor"].ToString());
+                }
+            }
+            if (!toolStripComboBoxFloor.Items.Contains(floor))
+            {
+                toolStripComboBoxFloor.Items.Add(floor);
+            }
+            toolStripComboBoxFloor.SelectedItem = floor;
+            floorItemsUpdating = false;
+        }
+
+        /// <summary>
+        /// 表示種別と地図種別をメニューと表示に反映する
+        /// </summary>
+        private void ApplyViewType()
+        {
+            toolStripMenuItemTable.Checked = Settings.Instance.ViewType == ViewType.Table;
+            toolStripMenuItemMap.Checked = Settings.Instance.ViewType == ViewType.Map;
+            toolStripMenuItemDestAndBack.Checked = Settings.Instance.MapType == MapType.DestAndBack;
+            toolStripMenuItemMemo.Checked = Settings.Instance.MapType == MapType.Memo;
+            dataGridView.Visible = Settings.Instance.ViewType == ViewType.Table;
+            pictureBoxMap.Visible = Settings.Instance.ViewType == ViewType.Map;
+            map.Draw();
         }
 
         /// <summary>
@@ -193,6 +272,10 @@ namespace ImaDokoBoard
         {
             timerReload.Enabled = false;
             timerBlink.Enabled = false;
+            Settings.Instance.RotationIndex = map.RotationIndex;
+            Settings.Instance.Scale = map.Scale;
+            Settings.Instance.BaseX = map.BaseX;
+            Settings.Instance.BaseY = map.BaseY;
             Status.Instance.WriteStatus(Settings.Instance.UserID, null, null, null, null, "終了", null, null, null, null);
             Settings.Save();
             notifyIcon.Visible = false;
@@ -255,6 +338,246 @@ namespace ImaDokoBoard
             if (rowView != null)
             {
                 e.CellStyle.BackColor = Status.GetStatusColor(rowView.Row);
+            }
+        }
+
+        private void toolStripMenuItemTable_Click(object sender, EventArgs e)
+        {
+            Settings.Instance.ViewType = ViewType.Table;
+            ApplyViewType();
+        }
+
+        private void toolStripMenuItemMap_Click(object sender, EventArgs e)
+        {
+            Settings.Instance.ViewType = ViewType.Map;
+            ApplyViewType();
+        }
+
+        private void toolStripMenuItemDestAndBack_Click(object sender, EventArgs e)
+        {
+            Settings.Instance.MapType = MapType.DestAndBack;
+            ApplyViewType();
+        }
+
+        private void toolStripMenuItemMemo_Click(object sender, EventArgs e)
+        {
+            Settings.Instance.MapType = MapType.Memo;
+            ApplyViewType();
+        }
+
+        private void toolStripMenuItemLeftRotation_Click(object sender, EventArgs e)
+        {
+            map.LeftRotation(pictureBoxMap.Width / 2f, pictureBoxMap.Height / 2f);
+            Settings.Instance.RotationIndex = map.RotationIndex;
+            map.Draw();
+        }
+
+        private void toolStripMenuItemRightRotation_Click(object sender, EventArgs e)
+        {
+            map.RightRotation(pictureBoxMap.Width / 2f, pictureBoxMap.Height / 2f);
+            Settings.Instance.RotationIndex = map.RotationIndex;
+            map.Draw();
+        }
+
+        private void toolStripMenuItemOptimizeView_Click(object sender, EventArgs e)
+        {
+            map.OptimizeView();
+            map.Draw();
+        }
+
+        private void toolStripMenuItemCentering_Click(object sender, EventArgs e)
+        {
+            map.Centering(Settings.Instance.UserID);
+            map.Draw();
+        }
+
+        private void toolStripMenuItemViewFixed_CheckedChanged(object sender, EventArgs e)
+        {
+            Settings.Instance.ViewFixed = toolStripMenuItemViewFixed.Checked;
+        }
+
+        private void toolStripMenuItemMapSetting_Click(object sender, EventArgs e)
+        {
+            using (MapSettingForm mapSettingForm = new MapSettingForm())
+            {
+                mapSettingForm.ShowName = map.ShowName;
+                mapSettingForm.ShowStatus = map.ShowStatus;
+                mapSettingForm.ShowSeparator = map.ShowSeparator;
+                mapSettingForm.FillByStatusColor = map.FillByStatusColor;
+                if (mapSettingForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    map.ShowName = mapSettingForm.ShowName;
+                    map.ShowStatus = mapSettingForm.ShowStatus;
+                    map.ShowSeparator = mapSettingForm.ShowSeparator;
+                    map.FillByStatusColor = mapSettingForm.FillByStatusColor;
+                    map.Draw();
+                }
+            }
+        }
+
+        private void toolStripMenuItemMapPrint_Click(object sender, EventArgs e)
+        {
+            using (PrintDialog printDialog = new PrintDialog())
+            {
+                printDialog.Document = printDocumentMap;
+                if (printDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    printDocumentMap.Print();
+                }
+            }
+        }
+
+        private void printDocumentMap_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            map.Print(e);
+        }
+
+        private void toolStripComboBoxFloor_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (floorItemsUpdating)
+            {
+                return;
+            }
+            map.CurrentFloor = toolStripComboBoxFloor.Text;
+            map.RefreshFileInfo();
+            map.RefreshMap(true);
+            string id;
+            map.InitializeCellSelect(Settings.Instance.UserID, out id);
+            // 誤差修正
+            map.LostCorrection();
+            map.Draw();
+        }
+
+        private void pictureBoxMap_Paint(object sender, PaintEventArgs e)
+        {
+            map.Paint(e);
+        }
+
+        private void pictureBoxMap_SizeChanged(object sender, EventArgs e)
+        {
+            // デザイナの初期化中（地図の作成前）や最小化中は何もしない
+            if (map != null && pictureBoxMap.Width > 0 && pictureBoxMap.Height > 0)
+            {
+                map.SizeChange();
+                map.Draw();
+            }
+        }
+
+        private void pictureBoxMap_MouseDown(object sender, MouseEventArgs e)
+        {
+            // ホイールのイベントを受け取るためにフォーカスを移す
+            pictureBoxMap.Focus();
+            if (e.Button == MouseButtons.Left)
+            {
+                movesEnabled = true;
+                currentX = e.X;
+                currentY = e.Y;
+                mouseDownX = e.X;
+                mouseDownY = e.Y;
+
+                // 選択されたセルの上で押した場合は、セルをドラッグする
+                string id;
+                ItemType itemType;
+                map.GetID(e.X, e.Y, out id, out itemType);
+                movingID = (id != null && map.CellSelected(id)) ? id : null;
+            }
+        }
+
+        private void pictureBoxMap_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (movesEnabled)
+            {
+                if (movingID != null)
+                {
+                    map.DrawMoving(movingID, e.X, e.Y);
+                }
+                else if (!Settings.Instance.ViewFixed)
+                {
+                    map.Move(e.X - currentX, e.Y - currentY);
+                    map.Draw();
+                }
+                currentX = e.X;
+                currentY = e.Y;
+            }
+        }
+
+        private void pictureBoxMap_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && movesEnabled)
+            {
+                movesEnabled = false;
+
+                // 最小値「TOLERANCE_INTERVAL」未満の移動はクリックとして選択する
+                if (Math.Abs(e.X - mouseDownX) < TOLERANCE_INTERVAL
+                    && Math.Abs(e.Y - mouseDownY) < TOLERANCE_INTERVAL)
+                {
+                    map.SelectCell(e.X, e.Y, ModifierKeys);
+                    string id;
+                    ItemType itemType;
+                    map.GetID(e.X, e.Y, out id, out itemType);
+                    if (id != null)
+                    {
+                        SelectMember(id);
+                    }
+                }
+                else if (movingID != null)
+                {
+                    map.CellMove(movingID, e.X, e.Y);
+                }
+                movingID = null;
+                map.Draw();
+            }
+        }
+
+        private void pictureBoxMap_MouseWheel(object sender, MouseEventArgs e)
+        {
+            // ビュー固定の場合は拡大縮小しない
+            if (Settings.Instance.ViewFixed)
+            {
+                return;
+            }
+            if ((ModifierKeys & Keys.Control) == Keys.Control)
+            {
+                if (e.Delta > 0)
+                {
+                    map.InchScaleUp(e.X, e.Y);
+                }
+                else
+                {
+                    map.InchScaleDown(e.X, e.Y);
+                }
+            }
+            else
+            {
+                if (e.Delta > 0)
+                {
+                    map.ScaleUp(e.X, e.Y);
+                }
+                else
+                {
+                    map.ScaleDown(e.X, e.Y);
+                }
+            }
+            map.Draw();
+        }
+
+        private void pictureBoxMap_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            string id;
+            ItemType itemType;
+            map.GetID(e.X, e.Y, out id, out itemType);
+            if (id == null)
+            {
+                return;
+            }
+            SelectMember(id);
+            if (itemType == ItemType.Dest)
+            {
+                comboBoxDest.Focus();
+            }
+            else if (itemType == ItemType.Back)
+            {
+                textBoxBack.Focus();
             }
         }
 
