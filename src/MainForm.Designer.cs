@@ -32,6 +32,9 @@ namespace ImaDokoBoard
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonReload = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonSendMail = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonUnreadMail = new System.Windows.Forms.ToolStripButton();
+            this.toolStripMenuItemUnreadMail = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripDropDownButtonView = new System.Windows.Forms.ToolStripDropDownButton();
             this.toolStripMenuItemTable = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemMap = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,6 +98,8 @@ namespace ImaDokoBoard
             // 
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripButtonReload,
+            this.toolStripButtonSendMail,
+            this.toolStripButtonUnreadMail,
             this.toolStripButtonDelete,
             this.toolStripDropDownButtonView,
             this.toolStripLabelFloor,
@@ -118,6 +123,18 @@ namespace ImaDokoBoard
             this.toolStripButtonDelete.Name = "toolStripButtonDelete";
             this.toolStripButtonDelete.Text = "削除";
             this.toolStripButtonDelete.Click += new System.EventHandler(this.toolStripButtonDelete_Click);
+            // 
+            // toolStripButtonSendMail
+            // 
+            this.toolStripButtonSendMail.Name = "toolStripButtonSendMail";
+            this.toolStripButtonSendMail.Text = "送信";
+            this.toolStripButtonSendMail.Click += new System.EventHandler(this.toolStripButtonSendMail_Click);
+            // 
+            // toolStripButtonUnreadMail
+            // 
+            this.toolStripButtonUnreadMail.Name = "toolStripButtonUnreadMail";
+            this.toolStripButtonUnreadMail.Text = "未読";
+            this.toolStripButtonUnreadMail.Click += new System.EventHandler(this.toolStripMenuItemUnreadMail_Click);
             // 
             // toolStripDropDownButtonView
             // 
@@ -487,12 +504,14 @@ namespace ImaDokoBoard
             // notifyIcon
             // 
             this.notifyIcon.ContextMenuStrip = this.contextMenuStripNotify;
+            this.notifyIcon.BalloonTipClicked += new System.EventHandler(this.notifyIcon_BalloonTipClicked);
             this.notifyIcon.DoubleClick += new System.EventHandler(this.toolStripMenuItemShow_Click);
             // 
             // contextMenuStripNotify
             // 
             this.contextMenuStripNotify.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItemShow,
+            this.toolStripMenuItemUnreadMail,
             this.toolStripMenuItemExit});
             this.contextMenuStripNotify.Name = "contextMenuStripNotify";
             this.contextMenuStripNotify.Size = new System.Drawing.Size(101, 48);
@@ -503,6 +522,12 @@ namespace ImaDokoBoard
             this.toolStripMenuItemShow.Size = new System.Drawing.Size(100, 22);
             this.toolStripMenuItemShow.Text = "表示";
             this.toolStripMenuItemShow.Click += new System.EventHandler(this.toolStripMenuItemShow_Click);
+            // 
+            // toolStripMenuItemUnreadMail
+            // 
+            this.toolStripMenuItemUnreadMail.Name = "toolStripMenuItemUnreadMail";
+            this.toolStripMenuItemUnreadMail.Text = "未読メッセージ";
+            this.toolStripMenuItemUnreadMail.Click += new System.EventHandler(this.toolStripMenuItemUnreadMail_Click);
             // 
             // toolStripMenuItemExit
             // 
@@ -551,6 +576,9 @@ namespace ImaDokoBoard
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton toolStripButtonReload;
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;
+        private System.Windows.Forms.ToolStripButton toolStripButtonSendMail;
+        private System.Windows.Forms.ToolStripButton toolStripButtonUnreadMail;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemUnreadMail;
         private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButtonView;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemTable;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMap;

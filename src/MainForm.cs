@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace ImaDokoBoard
@@ -68,6 +69,12 @@ namespace ImaDokoBoard
 
         private Icon iconHito = Properties.Resources.Hito;
         private Icon iconHitoTurn = Properties.Resources.HitoTurn;
+        private Icon iconMailInfo = Properties.Resources.MailInfoIcon;
+
+        /// <summary>
+        /// 表示中のバルーンがメッセージの受信を知らせるものかどうか
+        /// </summary>
+        private bool mailBalloonShown;
 
         /// <summary>
         /// コンストラクタ（起動時の状態を書き込み、起動時の動作に従って表示する）
@@ -81,6 +88,24 @@ namespace ImaDokoBoard
             this.notifyIcon.Icon = iconHito;
             this.notifyIcon.Text = Settings.Instance.ProductNameWithSubApplicationNo;
             this.notifyIcon.Visible = true;
+            switch (Settings.Instance.MailIconType)
+            {
+                case MailIconType.Yagi:
+                    toolStripButtonSendMail.Image = Properties.Resources.SendMailYagi;
+                    toolStripButtonUnreadMail.Image = Properties.Resources.ReceiveMailYagi;
+                    break;
+                case MailIconType.Hato:
+                    toolStripButtonSendMail.Image = Properties.Resources.SendMailHato;
+                    toolStripButtonUnreadMail.Image = Properties.Resources.ReceiveMailHato;
+                    break;
+                default:
+                    toolStripButtonSendMail.Image = Properties.Resources.SendMail;
+                    toolStripButtonUnreadMail.Image = Properties.Resources.ReceiveMail;
+                    break;
+            }
+
+            // メッセージの検索のために本文のログを読み込む
+            Mail.GetLogBody();
 
             dataTable = new DataTable();
             foreach (string columnName in new string[] { "ID", "Name", "Dest", "Back", "Status", "UpdateTime", "UpdateUser", "ApplicationEvent", "Version", "Address", "Memo", "Floor" })
@@ -149,10 +174,43 @@ namespace ImaDokoBoard
             Status.Instance.AcceptCommissionStatus();
             Status.Instance.ReadStatus(ref dataTable, ref isAbsent);
             Status.Instance.RefreshStatusCheck();
+            ReceiveMail();
             RefreshFloorItems();
             map.RefreshMap(false);
             map.Draw();
             RefreshView();
+        }
+
+        /// <summary>
+        /// 届いているメッセージをすべて受信して未読にする
+        /// </summary>
+        internal void ReceiveMail()
+        {
+            int mailSN;
+            string[] header;
+            string body;
+            string attachFileFullNameList;
+            bool received = false;
+            while (Mail.ReceiveMail(out mailSN, out header, out body, out attachFileFullNameList))
+            {
+                Mail.AddUnreadMailSN(mailSN);
+                received = true;
+            }
+            if (received)
+            {
+                Settings.Save();
+                mailBalloonShown = true;
+                notifyIcon.ShowBalloonTip(3000, Settings.Instance.ProductNameWithSubApplicationNo, "メッセージを受信しました。", ToolTipIcon.Info);
+            }
+        }
+
+        /// <summary>
+        /// 未読のメッセージがあるかどうか
+        /// </summary>
+        private static bool HasUnreadMail()
+        {
+            FileInfo fileInfo = new FileInfo(Mail.GetUnreadMailFileFullName());
+            return fileInfo.Exists && fileInfo.Length > 0;
         }
 
         /// <summary>
@@ -589,12 +647,37 @@ namespace ImaDokoBoard
         private void timerBlink_Tick(object sender, EventArgs e)
         {
             blinkTurned = isAbsent && Settings.Instance.AbsentationBlinked && !blinkTurned;
-            notifyIcon.Icon = blinkTurned ? iconHitoTurn : iconHito;
+            notifyIcon.Icon = HasUnreadMail() ? iconMailInfo : blinkTurned ? iconHitoTurn : iconHito;
         }
 
         private void toolStripMenuItemShow_Click(object sender, EventArgs e)
         {
             ShowMainForm();
+        }
+
+        private void toolStripButtonSendMail_Click(object sender, EventArgs e)
+        {
+            new SendMailForm(dataTable, selectedID).Show();
+        }
+
+        private void toolStripMenuItemUnreadMail_Click(object sender, EventArgs e)
+        {
+            int mailSN = Mail.GetUnreadMailSN();
+            if (mailSN < 0)
+            {
+                MessageBox.Show("未読のメッセージはありません。", Application.ProductName);
+                return;
+            }
+            new ReceiveMailForm(dataTable, mailSN).Show();
+        }
+
+        private void notifyIcon_BalloonTipClicked(object sender, EventArgs e)
+        {
+            if (mailBalloonShown)
+            {
+                mailBalloonShown = false;
+                toolStripMenuItemUnreadMail_Click(sender, e);
+            }
         }
 
         private void toolStripMenuItemExit_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -17,14 +18,20 @@ namespace ImaDokoBoard.Tests
         public const string OWN_ID = "taro";
         public const string OWN_NAME = "山田太郎";
 
+        public const string OTHER_ID = "hanako";
+        public const string OTHER_NAME = "佐藤花子";
+
         static string publicKey;
         static string privateKey;
+        public static string OtherPublicKey;
+        public static string OtherPrivateKey;
 
         public static void Setup()
         {
             if (publicKey == null)
             {
                 Mail.CreateRSAKeys(out publicKey, out privateKey);
+                Mail.CreateRSAKeys(out OtherPublicKey, out OtherPrivateKey);
             }
             string common = Path.Combine(Path.GetTempPath(), "board-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(common);
@@ -43,6 +50,39 @@ namespace ImaDokoBoard.Tests
             Mail.CreatePost();
             Mail.CreateParentTemp();
             Mail.SetPublicKey(OWN_ID, publicKey);
+        }
+
+        /// <summary>Switches Settings to the own copy or to the other member's copy; both share the folder beside the runner, so their serial numbers are kept apart.</summary>
+        public static void ActAs(bool other)
+        {
+            Settings.Instance.UserID = other ? OTHER_ID : OWN_ID;
+            Settings.Instance.UserName = other ? OTHER_NAME : OWN_NAME;
+            Settings.Instance.PublicKey = other ? OtherPublicKey : publicKey;
+            Settings.Instance.PrivateKey = other ? OtherPrivateKey : privateKey;
+            Settings.Instance.MailSN = Mail.GetMaxMailSN() + 1;
+        }
+
+        /// <summary>Runs an action that shows message boxes, closing each from a timer, and returns how many were shown.</summary>
+        public static int CloseMessageBoxes(Action action)
+        {
+            int shown = 0;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            shown++;
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         public static string Common(string name)
