@@ -32,6 +32,7 @@ namespace ImaDokoBoard
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonReload = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonLog = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonSendMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonUnreadMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripMenuItemUnreadMail = new System.Windows.Forms.ToolStripMenuItem();
@@ -100,6 +101,7 @@ namespace ImaDokoBoard
             this.toolStripButtonReload,
             this.toolStripButtonSendMail,
             this.toolStripButtonUnreadMail,
+            this.toolStripButtonLog,
             this.toolStripButtonDelete,
             this.toolStripDropDownButtonView,
             this.toolStripLabelFloor,
@@ -135,6 +137,13 @@ namespace ImaDokoBoard
             this.toolStripButtonUnreadMail.Name = "toolStripButtonUnreadMail";
             this.toolStripButtonUnreadMail.Text = "未読";
             this.toolStripButtonUnreadMail.Click += new System.EventHandler(this.toolStripMenuItemUnreadMail_Click);
+            // 
+            // toolStripButtonLog
+            // 
+            this.toolStripButtonLog.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonLog.Name = "toolStripButtonLog";
+            this.toolStripButtonLog.Text = "履歴";
+            this.toolStripButtonLog.Click += new System.EventHandler(this.toolStripButtonLog_Click);
             // 
             // toolStripDropDownButtonView
             // 
@@ -576,6 +585,7 @@ namespace ImaDokoBoard
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton toolStripButtonReload;
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;
+        private System.Windows.Forms.ToolStripButton toolStripButtonLog;
         private System.Windows.Forms.ToolStripButton toolStripButtonSendMail;
         private System.Windows.Forms.ToolStripButton toolStripButtonUnreadMail;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemUnreadMail;

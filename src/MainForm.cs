@@ -660,6 +660,11 @@ namespace ImaDokoBoard
             new SendMailForm(dataTable, selectedID).Show();
         }
 
+        private void toolStripButtonLog_Click(object sender, EventArgs e)
+        {
+            new LogForm(dataTable).Show();
+        }
+
         private void toolStripMenuItemUnreadMail_Click(object sender, EventArgs e)
         {
             int mailSN = Mail.GetUnreadMailSN();

@@ -41,9 +41,13 @@ namespace ImaDokoBoard.Tests
             {
                 File.Delete(Path.Combine(Application.StartupPath, name));
             }
+            // The folder stays, since a message log's body file may still be written in the background.
             if (Directory.Exists(Mail.GetPrivatePostDirectory()))
             {
-                Directory.Delete(Mail.GetPrivatePostDirectory(), true);
+                foreach (string file in Directory.GetFiles(Mail.GetPrivatePostDirectory()))
+                {
+                    File.Delete(file);
+                }
             }
             Status.CreateCommission();
             Map.CreatMap();
