@@ -33,6 +33,7 @@ namespace ImaDokoBoard
             this.toolStripButtonReload = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonLog = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonInformation = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonSendMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonUnreadMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripMenuItemUnreadMail = new System.Windows.Forms.ToolStripMenuItem();
@@ -102,6 +103,7 @@ namespace ImaDokoBoard
             this.toolStripButtonSendMail,
             this.toolStripButtonUnreadMail,
             this.toolStripButtonLog,
+            this.toolStripButtonInformation,
             this.toolStripButtonDelete,
             this.toolStripDropDownButtonView,
             this.toolStripLabelFloor,
@@ -144,6 +146,13 @@ namespace ImaDokoBoard
             this.toolStripButtonLog.Name = "toolStripButtonLog";
             this.toolStripButtonLog.Text = "履歴";
             this.toolStripButtonLog.Click += new System.EventHandler(this.toolStripButtonLog_Click);
+            // 
+            // toolStripButtonInformation
+            // 
+            this.toolStripButtonInformation.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonInformation.Name = "toolStripButtonInformation";
+            this.toolStripButtonInformation.Text = "情報";
+            this.toolStripButtonInformation.Click += new System.EventHandler(this.toolStripButtonInformation_Click);
             // 
             // toolStripDropDownButtonView
             // 
@@ -586,6 +595,7 @@ namespace ImaDokoBoard
         private System.Windows.Forms.ToolStripButton toolStripButtonReload;
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;
         private System.Windows.Forms.ToolStripButton toolStripButtonLog;
+        private System.Windows.Forms.ToolStripButton toolStripButtonInformation;
         private System.Windows.Forms.ToolStripButton toolStripButtonSendMail;
         private System.Windows.Forms.ToolStripButton toolStripButtonUnreadMail;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemUnreadMail;

@@ -665,6 +665,14 @@ namespace ImaDokoBoard
             new LogForm(dataTable).Show();
         }
 
+        private void toolStripButtonInformation_Click(object sender, EventArgs e)
+        {
+            if (selectedID != null)
+            {
+                new UserInformationForm(dataTable, selectedID).Show();
+            }
+        }
+
         private void toolStripMenuItemUnreadMail_Click(object sender, EventArgs e)
         {
             int mailSN = Mail.GetUnreadMailSN();

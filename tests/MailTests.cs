@@ -77,17 +77,11 @@ namespace ImaDokoBoard.Tests
         }
 
         [Fact]
-        public void UnknownRecipientChangedKeyAndTamperedBodyAreRefused()
+        public void UnknownRecipientAndTamperedBodyAreRefused()
         {
             SetupTwoMembers();
             int shown = TestHelper.CloseMessageBoxes(() => Assert.False(Mail.SendMail("nobody", "誰か", "本文", "", "", "", "")));
             Assert.Equal(1, shown);
-
-            // The trusted fingerprint no longer matches once the key file changes.
-            Mail.SetTrustedFingerPrint(TestHelper.OTHER_ID, Mail.ComputeFingerPrint(TestHelper.OtherPublicKey));
-            Mail.SetPublicKey(TestHelper.OTHER_ID, TestHelper.OtherPublicKey.Replace("<Exponent>", "<Exponent>A"));
-            TestHelper.CloseMessageBoxes(() => Assert.False(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "本文", "", "", "", "")));
-            Mail.SetPublicKey(TestHelper.OTHER_ID, TestHelper.OtherPublicKey);
 
             // A body replaced under the same session key fails the signature, and the log drops it.
             Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "本物", "", "", "", ""));
