@@ -34,6 +34,8 @@ namespace ImaDokoBoard
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonLog = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonInformation = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonSetting = new System.Windows.Forms.ToolStripButton();
+            this.toolStripMenuItemSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripButtonSendMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonUnreadMail = new System.Windows.Forms.ToolStripButton();
             this.toolStripMenuItemUnreadMail = new System.Windows.Forms.ToolStripMenuItem();
@@ -105,6 +107,7 @@ namespace ImaDokoBoard
             this.toolStripButtonLog,
             this.toolStripButtonInformation,
             this.toolStripButtonDelete,
+            this.toolStripButtonSetting,
             this.toolStripDropDownButtonView,
             this.toolStripLabelFloor,
             this.toolStripComboBoxFloor});
@@ -153,6 +156,13 @@ namespace ImaDokoBoard
             this.toolStripButtonInformation.Name = "toolStripButtonInformation";
             this.toolStripButtonInformation.Text = "情報";
             this.toolStripButtonInformation.Click += new System.EventHandler(this.toolStripButtonInformation_Click);
+            // 
+            // toolStripButtonSetting
+            // 
+            this.toolStripButtonSetting.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.toolStripButtonSetting.Name = "toolStripButtonSetting";
+            this.toolStripButtonSetting.Text = "設定";
+            this.toolStripButtonSetting.Click += new System.EventHandler(this.toolStripMenuItemSetting_Click);
             // 
             // toolStripDropDownButtonView
             // 
@@ -530,6 +540,7 @@ namespace ImaDokoBoard
             this.contextMenuStripNotify.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItemShow,
             this.toolStripMenuItemUnreadMail,
+            this.toolStripMenuItemSetting,
             this.toolStripMenuItemExit});
             this.contextMenuStripNotify.Name = "contextMenuStripNotify";
             this.contextMenuStripNotify.Size = new System.Drawing.Size(101, 48);
@@ -546,6 +557,12 @@ namespace ImaDokoBoard
             this.toolStripMenuItemUnreadMail.Name = "toolStripMenuItemUnreadMail";
             this.toolStripMenuItemUnreadMail.Text = "未読メッセージ";
             this.toolStripMenuItemUnreadMail.Click += new System.EventHandler(this.toolStripMenuItemUnreadMail_Click);
+            // 
+            // toolStripMenuItemSetting
+            // 
+            this.toolStripMenuItemSetting.Name = "toolStripMenuItemSetting";
+            this.toolStripMenuItemSetting.Text = "設定";
+            this.toolStripMenuItemSetting.Click += new System.EventHandler(this.toolStripMenuItemSetting_Click);
             // 
             // toolStripMenuItemExit
             // 
@@ -596,6 +613,8 @@ namespace ImaDokoBoard
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;
         private System.Windows.Forms.ToolStripButton toolStripButtonLog;
         private System.Windows.Forms.ToolStripButton toolStripButtonInformation;
+        private System.Windows.Forms.ToolStripButton toolStripButtonSetting;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemSetting;
         private System.Windows.Forms.ToolStripButton toolStripButtonSendMail;
         private System.Windows.Forms.ToolStripButton toolStripButtonUnreadMail;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemUnreadMail;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ImaDokoBoard
@@ -66,6 +67,22 @@ namespace ImaDokoBoard
         /// クリックとみなすマウスの移動量（ピクセル）
         /// </summary>
         private const float TOLERANCE_INTERVAL = 5;
+
+        /// <summary>
+        /// ホットキーのID
+        /// </summary>
+        private const int HOT_KEY_ID = 1;
+
+        /// <summary>
+        /// ホットキーが押された時のメッセージ
+        /// </summary>
+        private const int WM_HOTKEY = 0x0312;
+
+        [DllImport("user32.dll")]
+        private static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
+
+        [DllImport("user32.dll")]
+        private static extern bool UnregisterHotKey(IntPtr hWnd, int id);
 
         private Icon iconHito = Properties.Resources.Hito;
         private Icon iconHitoTurn = Properties.Resources.HitoTurn;
@@ -135,6 +152,7 @@ namespace ImaDokoBoard
             timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
             timerReload.Enabled = Settings.Instance.AutoReloaded;
             timerBlink.Enabled = true;
+            ApplyHotKey();
 
             notifyIcon.ShowBalloonTip(3000, Settings.Instance.ProductNameWithSubApplicationNo, "起動しました。", ToolTipIcon.Info);
 
@@ -311,6 +329,67 @@ namespace ImaDokoBoard
         }
 
         /// <summary>
+        /// ホットキーを登録し直す（user32がない環境では、DllNotFoundExceptionやEntryPointNotFoundExceptionとなり、ホットキーなしで動作する）
+        /// </summary>
+        private void ApplyHotKey()
+        {
+            try
+            {
+                UnregisterHotKey(Handle, HOT_KEY_ID);
+                if (Settings.Instance.HotKeyKey != Convert.ToUInt32(Keys.None))
+                {
+                    RegisterHotKey(Handle, HOT_KEY_ID, Settings.Instance.HotKeyModifiers | (uint)MOD.MOD_NOREPEAT, Settings.Instance.HotKeyKey);
+                }
+            }
+            catch (TypeLoadException)
+            {
+            }
+        }
+
+        /// <summary>
+        /// ホットキーが押されたらメインフォームを表示する
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_HOTKEY)
+            {
+                ShowMainForm();
+            }
+            base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// 設定フォームの値を設定に書き込んで保存し、自動再読込、スタートアップ登録、ホットキーに反映する
+        /// </summary>
+        internal void ApplySettings(SettingForm settingForm)
+        {
+            Settings.Instance.CommonFolder = settingForm.CommonFolder;
+            Settings.Instance.UserID = settingForm.UserID;
+            Settings.Instance.UserName = settingForm.UserName;
+            Settings.Instance.StartupRegistered = settingForm.StartupRegistered;
+            Settings.Instance.AutoReloaded = settingForm.AutoReloaded;
+            Settings.Instance.AutoReloadInterval = settingForm.AutoReloadInterval;
+            Settings.Instance.AbsentationBlinked = settingForm.AbsentationBlinked;
+            Settings.Instance.HotKeyKey = settingForm.HotKeyKey;
+            Settings.Instance.HotKeyModifiers = settingForm.HotKeyModifiers;
+            Settings.Instance.StartupBehavior = settingForm.StartupBehavior;
+            Settings.Instance.AutoSetStatus = settingForm.AutoSetStatus;
+            Settings.Save();
+
+            timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
+            timerReload.Enabled = Settings.Instance.AutoReloaded;
+            if (Settings.Instance.StartupRegistered == true)
+            {
+                FileUtility.AddStartup(Settings.Instance.SubApplicationNo);
+            }
+            else
+            {
+                FileUtility.RemoveStartup(Settings.Instance.SubApplicationNo);
+            }
+            ApplyHotKey();
+        }
+
+        /// <summary>
         /// メインフォームを表示してアクティブにする
         /// </summary>
         private void ShowMainForm()
@@ -330,6 +409,13 @@ namespace ImaDokoBoard
         {
             timerReload.Enabled = false;
             timerBlink.Enabled = false;
+            try
+            {
+                UnregisterHotKey(Handle, HOT_KEY_ID);
+            }
+            catch (TypeLoadException)
+            {
+            }
             Settings.Instance.RotationIndex = map.RotationIndex;
             Settings.Instance.Scale = map.Scale;
             Settings.Instance.BaseX = map.BaseX;
@@ -670,6 +756,28 @@ namespace ImaDokoBoard
             if (selectedID != null)
             {
                 new UserInformationForm(dataTable, selectedID).Show();
+            }
+        }
+
+        private void toolStripMenuItemSetting_Click(object sender, EventArgs e)
+        {
+            using (SettingForm settingForm = new SettingForm())
+            {
+                settingForm.CommonFolder = Settings.Instance.CommonFolder;
+                settingForm.UserID = Settings.Instance.UserID;
+                settingForm.UserName = Settings.Instance.UserName;
+                settingForm.StartupRegistered = Settings.Instance.StartupRegistered;
+                settingForm.AutoReloaded = Settings.Instance.AutoReloaded;
+                settingForm.AutoReloadInterval = Settings.Instance.AutoReloadInterval;
+                settingForm.AbsentationBlinked = Settings.Instance.AbsentationBlinked;
+                settingForm.HotKeyKey = Settings.Instance.HotKeyKey;
+                settingForm.HotKeyModifiers = Settings.Instance.HotKeyModifiers;
+                settingForm.StartupBehavior = Settings.Instance.StartupBehavior;
+                settingForm.AutoSetStatus = Settings.Instance.AutoSetStatus;
+                if (settingForm.ShowDialog() == DialogResult.OK)
+                {
+                    ApplySettings(settingForm);
+                }
             }
         }
 
