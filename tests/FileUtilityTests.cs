@@ -36,5 +36,20 @@ namespace ImaDokoBoard.Tests
             Assert.Equal("", FileUtility.GetWorkingDirectoryFromStartup(1));
             Assert.Equal(1, FileUtility.GetNextSubApplicationNoFromStartup());
         }
+
+        [Fact]
+        public void ErrorLogIsHandedToTheSharedFolder()
+        {
+            TestHelper.Setup();
+            File.Delete(Error.GetErrorLogFileFullName());
+            Error.WriteErrorLog(new System.InvalidOperationException("壊れた"));
+            Error.WriteErrorLog(new System.ArgumentException("二つ目"));
+            Error.ShareErrorLog();
+            Assert.False(File.Exists(Error.GetErrorLogFileFullName()));
+            string shared = string.Join("\n", TestHelper.ReadLines(Error.GetSharedErrorLogFileFullName()));
+            Assert.Contains("InvalidOperationException: 壊れた", shared);
+            Assert.Contains("ArgumentException: 二つ目", shared);
+            Assert.EndsWith(TestHelper.OWN_ID + ".txt", Error.GetSharedErrorLogFileFullName());
+        }
     }
 }
