@@ -16,12 +16,7 @@ namespace ImaDokoBoard.Tests
             TestHelper.Setup();
             Mail.SetPublicKey(TestHelper.OTHER_ID, TestHelper.OtherPublicKey);
             TestHelper.WriteLines(Status.GetStatusFileFullName(), "hanako,佐藤花子,会議室,,,2026/12/01 09:00:00,hanako,起動,1.0.0,10.0.0.2,,2F");
-            var table = new DataTable();
-            foreach (string c in new[] { "ID", "Name", "Dest", "Back", "Status", "UpdateTime", "UpdateUser", "ApplicationEvent", "Version", "Address", "Memo", "Floor" })
-            {
-                table.Columns.Add(c, typeof(string));
-            }
-            table.PrimaryKey = new[] { table.Columns["ID"] };
+            DataTable table = TestHelper.NewTable();
             bool isAbsent = false;
             Status.Instance.ReadStatus(ref table, ref isAbsent);
 

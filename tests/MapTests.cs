@@ -13,12 +13,7 @@ namespace ImaDokoBoard.Tests
     {
         static DataTable Table(params string[][] members)
         {
-            var table = new DataTable();
-            foreach (string c in new[] { "ID", "Name", "Dest", "Back", "Status", "UpdateTime", "UpdateUser", "ApplicationEvent", "Version", "Address", "Memo", "Floor" })
-            {
-                table.Columns.Add(c, typeof(string));
-            }
-            table.PrimaryKey = new[] { table.Columns["ID"] };
+            DataTable table = TestHelper.NewTable();
             foreach (string[] m in members)
             {
                 table.Rows.Add(m[0], m[0], "", "", "", "", "", "", "", "", "", m[1]);

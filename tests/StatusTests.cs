@@ -21,22 +21,11 @@ namespace ImaDokoBoard.Tests
         {
             TestHelper.Setup();
             TestHelper.WriteLines(Status.GetStatusFileFullName(), TARO, HANAKO, JIRO);
-            DataTable table = NewTable();
+            DataTable table = TestHelper.NewTable();
             bool isAbsent = false;
             Status.Instance.ReadStatus(ref table, ref isAbsent);
             Status.Instance.RefreshStatusCheck();
             TestHelper.WriteLines(Status.GetStatusFileFullName(), TARO);
-        }
-
-        static DataTable NewTable()
-        {
-            var table = new DataTable();
-            foreach (string c in new[] { "ID", "Name", "Dest", "Back", "Status", "UpdateTime", "UpdateUser", "ApplicationEvent", "Version", "Address", "Memo", "Floor" })
-            {
-                table.Columns.Add(c, typeof(string));
-            }
-            table.PrimaryKey = new[] { table.Columns["ID"] };
-            return table;
         }
 
         static string[] StatusIDs()
@@ -54,7 +43,7 @@ namespace ImaDokoBoard.Tests
             Assert.Single(TestHelper.ReadLines(Status.GetLogFileFullName()));
 
             ReadThreeThenShrink();
-            DataTable table = NewTable();
+            DataTable table = TestHelper.NewTable();
             bool isAbsent = false;
             Status.Instance.ReadWriteStatus(ref table, ref isAbsent, "taro", null, "外出", null, null, "", null, null, null, null);
             Assert.Equal(new[] { "taro", "hanako", "jiro" }, StatusIDs());

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -87,6 +88,18 @@ namespace ImaDokoBoard.Tests
                 action();
             }
             return shown;
+        }
+
+        /// <summary>The board's table as the main window creates it.</summary>
+        public static DataTable NewTable()
+        {
+            var table = new DataTable();
+            foreach (string c in new[] { "ID", "Name", "Dest", "Back", "Status", "UpdateTime", "UpdateUser", "ApplicationEvent", "Version", "Address", "Memo", "Floor" })
+            {
+                table.Columns.Add(c, typeof(string));
+            }
+            table.PrimaryKey = new[] { table.Columns["ID"] };
+            return table;
         }
 
         public static string Common(string name)
