@@ -142,6 +142,9 @@ namespace ImaDokoBoard
             toolStripMenuItemViewFixed.Checked = Settings.Instance.ViewFixed;
             ApplyViewType();
 
+            // 起動を知らせる（メッセージを受信した場合は、そのバルーンに替わる）
+            notifyIcon.ShowBalloonTip(3000, Settings.Instance.ProductNameWithSubApplicationNo, "起動しました。", ToolTipIcon.Info);
+
             // 起動を書き込む
             Status.Instance.ReadWriteStatus(ref dataTable, ref isAbsent, Settings.Instance.UserID, Settings.Instance.UserName, null, null, null, "起動", Application.ProductVersion, Mail.GetIPV4Address(), null, null);
             ReloadStatus();
@@ -154,7 +157,6 @@ namespace ImaDokoBoard
             timerBlink.Enabled = true;
             ApplyHotKey();
 
-            notifyIcon.ShowBalloonTip(3000, Settings.Instance.ProductNameWithSubApplicationNo, "起動しました。", ToolTipIcon.Info);
 
             // 起動時の動作
             switch (Settings.Instance.StartupBehavior)
