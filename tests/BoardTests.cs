@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,6 +43,12 @@ namespace ImaDokoBoard.Tests
                 Assert.Equal("メモ", own[10]);
                 Assert.Equal("3F", own[11]);
                 Assert.Contains("会議室", CI.ReadDest());
+
+                form.Show();
+                ((Button)form.Controls.Find("buttonPresent", true)[0]).PerformClick();
+                own = StatusLine(TestHelper.OWN_ID);
+                Assert.Equal(new[] { "", "" }, own.Skip(2).Take(2));
+                Assert.Equal("メモ", own[10]);
             }
         }
 
@@ -75,6 +82,36 @@ namespace ImaDokoBoard.Tests
                 Assert.NotNull(StatusLine(TestHelper.OWN_ID));
                 Assert.Equal("", Mail.GetPublicKey("hanako"));
                 Assert.False(File.Exists(Path.Combine(Mail.GetPublicPostDirectory(), "hanako.mailbox")));
+            }
+        }
+
+        [Fact]
+        public void StartupBehaviourDecidesShowingAndTrayBlinksWhileAway()
+        {
+            TestHelper.Setup();
+            foreach (StartupBehavior behavior in new[] { StartupBehavior.StoredInTasktray, StartupBehavior.ShowMainForm, StartupBehavior.ShowMainFormWhenDestRemain })
+            {
+                Settings.Instance.StartupBehavior = behavior;
+                using (MainForm form = new MainForm())
+                {
+                    Assert.Equal(behavior == StartupBehavior.ShowMainForm, form.Visible);
+                }
+            }
+
+            Status.Instance.WriteStatus(TestHelper.OWN_ID, TestHelper.OWN_NAME, "外出", "17:00", "", "", null, null, null, null);
+            using (MainForm form = new MainForm())
+            {
+                Assert.True(form.Visible);
+                var notifyIcon = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                MethodInfo tick = typeof(MainForm).GetMethod("timerBlink_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                var icons = new System.Collections.Generic.List<System.Drawing.Icon>();
+                for (int i = 0; i < 3; i++)
+                {
+                    tick.Invoke(form, new object[] { null, EventArgs.Empty });
+                    icons.Add(notifyIcon.Icon);
+                }
+                Assert.NotSame(icons[0], icons[1]);
+                Assert.Same(icons[0], icons[2]);
             }
         }
     }
