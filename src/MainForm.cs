@@ -152,11 +152,9 @@ namespace ImaDokoBoard
             map.CurrentID = Settings.Instance.UserID;
             map.Draw();
 
-            timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
-            timerReload.Enabled = Settings.Instance.AutoReloaded;
+            ApplyAutoReload();
             timerBlink.Enabled = true;
-            ApplyHotKey();
-
+            ApplyHotKey(true);
 
             // 起動時の動作
             switch (Settings.Instance.StartupBehavior)
@@ -331,14 +329,23 @@ namespace ImaDokoBoard
         }
 
         /// <summary>
-        /// ホットキーを登録し直す（user32がない環境では、DllNotFoundExceptionやEntryPointNotFoundExceptionとなり、ホットキーなしで動作する）
+        /// 自動再読込の間隔（分）と有無をタイマーに反映する
         /// </summary>
-        private void ApplyHotKey()
+        private void ApplyAutoReload()
+        {
+            timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
+            timerReload.Enabled = Settings.Instance.AutoReloaded;
+        }
+
+        /// <summary>
+        /// ホットキーの登録を解除し、registersが真なら登録し直す（user32がない環境では、DllNotFoundExceptionやEntryPointNotFoundExceptionとなり、ホットキーなしで動作する）
+        /// </summary>
+        private void ApplyHotKey(bool registers)
         {
             try
             {
                 UnregisterHotKey(Handle, HOT_KEY_ID);
-                if (Settings.Instance.HotKeyKey != Convert.ToUInt32(Keys.None))
+                if (registers && Settings.Instance.HotKeyKey != Convert.ToUInt32(Keys.None))
                 {
                     RegisterHotKey(Handle, HOT_KEY_ID, Settings.Instance.HotKeyModifiers | (uint)MOD.MOD_NOREPEAT, Settings.Instance.HotKeyKey);
                 }
@@ -378,8 +385,7 @@ namespace ImaDokoBoard
             Settings.Instance.AutoSetStatus = settingForm.AutoSetStatus;
             Settings.Save();
 
-            timerReload.Interval = Settings.Instance.AutoReloadInterval * 60 * 1000;
-            timerReload.Enabled = Settings.Instance.AutoReloaded;
+            ApplyAutoReload();
             if (Settings.Instance.StartupRegistered == true)
             {
                 FileUtility.AddStartup(Settings.Instance.SubApplicationNo);
@@ -388,7 +394,7 @@ namespace ImaDokoBoard
             {
                 FileUtility.RemoveStartup(Settings.Instance.SubApplicationNo);
             }
-            ApplyHotKey();
+            ApplyHotKey(true);
         }
 
         /// <summary>
@@ -411,13 +417,7 @@ namespace ImaDokoBoard
         {
             timerReload.Enabled = false;
             timerBlink.Enabled = false;
-            try
-            {
-                UnregisterHotKey(Handle, HOT_KEY_ID);
-            }
-            catch (TypeLoadException)
-            {
-            }
+            ApplyHotKey(false);
             Settings.Instance.RotationIndex = map.RotationIndex;
             Settings.Instance.Scale = map.Scale;
             Settings.Instance.BaseX = map.BaseX;

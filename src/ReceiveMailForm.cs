@@ -61,6 +61,14 @@ namespace ImaDokoBoard
             }
         }
 
+        /// <summary>
+        /// 選択中の添付ファイルのフルパス
+        /// </summary>
+        private string GetSelectedAttachFileFullName()
+        {
+            return AttachFileFullNameList.Split(Mail.SUB_SEPARATOR.ToCharArray())[listBoxAttach.SelectedIndex];
+        }
+
         private void buttonOpen_Click(object sender, EventArgs e)
         {
             if (listBoxAttach.SelectedIndex < 0)
@@ -68,8 +76,8 @@ namespace ImaDokoBoard
                 return;
             }
             // 添付ファイルを元の名前で一時フォルダにコピーして開く
-            string fileName = Path.Combine(Mail.GetTempDirectory(), AttachFileNameList.Split(Mail.SUB_SEPARATOR.ToCharArray())[listBoxAttach.SelectedIndex]);
-            File.Copy(AttachFileFullNameList.Split(Mail.SUB_SEPARATOR.ToCharArray())[listBoxAttach.SelectedIndex], fileName);
+            string fileName = Path.Combine(Mail.GetTempDirectory(), listBoxAttach.SelectedItem.ToString());
+            File.Copy(GetSelectedAttachFileFullName(), fileName);
             Process.Start(fileName);
         }
 
@@ -83,7 +91,7 @@ namespace ImaDokoBoard
             {
                 if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    File.Copy(AttachFileFullNameList.Split(Mail.SUB_SEPARATOR.ToCharArray())[listBoxAttach.SelectedIndex], saveFileDialog.FileName, true);
+                    File.Copy(GetSelectedAttachFileFullName(), saveFileDialog.FileName, true);
                 }
             }
         }
