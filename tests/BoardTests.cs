@@ -21,7 +21,7 @@ namespace ImaDokoBoard.Tests
         public void StartWritesOwnRowWithStartEventAndLogLine()
         {
             TestHelper.Setup();
-            using (new MainForm())
+            using (TestHelper.NewMainForm())
             {
                 string[] own = StatusLine(TestHelper.OWN_ID);
                 Assert.Equal(new[] { TestHelper.OWN_ID, TestHelper.OWN_NAME }, own.Take(2));
@@ -35,7 +35,7 @@ namespace ImaDokoBoard.Tests
         public void OwnRowIsWrittenAndPresentClearsDestAndBack()
         {
             TestHelper.Setup();
-            using (MainForm form = new MainForm())
+            using (MainForm form = TestHelper.NewMainForm())
             {
                 form.WriteMember(TestHelper.OWN_ID, "会議室", "15:00", "", "メモ", "3F");
                 string[] own = StatusLine(TestHelper.OWN_ID);
@@ -57,7 +57,7 @@ namespace ImaDokoBoard.Tests
         {
             TestHelper.Setup();
             TestHelper.WriteLines(Status.GetStatusFileFullName(), "hanako,佐藤花子,,,,2026/12/01 09:00:00,hanako,起動,1.0.0,10.0.0.2,,2F");
-            using (MainForm form = new MainForm())
+            using (MainForm form = TestHelper.NewMainForm())
             {
                 form.WriteMember("hanako", "外出", "17:00", "直帰", "", "2F");
                 Assert.Empty(Directory.GetFiles(Status.GetCommissionDirectory()));
@@ -75,7 +75,7 @@ namespace ImaDokoBoard.Tests
             TestHelper.WriteLines(Status.GetStatusFileFullName(), "hanako,佐藤花子,,,,2026/12/01 09:00:00,hanako,起動,1.0.0,10.0.0.2,,2F");
             Mail.SetPublicKey("hanako", "key");
             File.WriteAllText(Path.Combine(Mail.GetPublicPostDirectory(), "hanako.mailbox"), "");
-            using (MainForm form = new MainForm())
+            using (MainForm form = TestHelper.NewMainForm())
             {
                 form.DeleteMember("hanako");
                 Assert.Null(StatusLine("hanako"));
@@ -92,14 +92,14 @@ namespace ImaDokoBoard.Tests
             foreach (StartupBehavior behavior in new[] { StartupBehavior.StoredInTasktray, StartupBehavior.ShowMainForm, StartupBehavior.ShowMainFormWhenDestRemain })
             {
                 Settings.Instance.StartupBehavior = behavior;
-                using (MainForm form = new MainForm())
+                using (MainForm form = TestHelper.NewMainForm())
                 {
                     Assert.Equal(behavior == StartupBehavior.ShowMainForm, form.Visible);
                 }
             }
 
             Status.Instance.WriteStatus(TestHelper.OWN_ID, TestHelper.OWN_NAME, "外出", "17:00", "", "", null, null, null, null);
-            using (MainForm form = new MainForm())
+            using (MainForm form = TestHelper.NewMainForm())
             {
                 Assert.True(form.Visible);
                 var notifyIcon = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -15,7 +15,7 @@ namespace ImaDokoBoard.Tests
         {
             TestHelper.Setup();
             FileUtility.RemoveStartup(0);
-            using (MainForm form = new MainForm())
+            using (MainForm form = TestHelper.NewMainForm())
             using (SettingForm settingForm = new SettingForm())
             {
                 settingForm.CommonFolder = Settings.Instance.CommonFolder;

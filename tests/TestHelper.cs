@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -88,6 +89,18 @@ namespace ImaDokoBoard.Tests
                 action();
             }
             return shown;
+        }
+
+        /// <summary>
+        /// The main window, whose tray icon is disposed with it: Mono's NotifyIcon(IContainer) does not join
+        /// the container, and an icon left to the finalizer ends the runner with an error after the last test.
+        /// </summary>
+        public static MainForm NewMainForm()
+        {
+            var form = new MainForm();
+            var notifyIcon = (NotifyIcon)typeof(MainForm).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            form.Disposed += (sender, e) => notifyIcon.Dispose();
+            return form;
         }
 
         /// <summary>The board's table as the main window creates it.</summary>
