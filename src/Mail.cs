@@ -31,6 +31,7 @@ namespace ImaDokoBoard
         private const int SESSION_KEY_SIZE = 128;     //セッション暗号の鍵サイズ
         private const int TEMP_FOLDER_NAME_SIZE = 32;   //一時フォルダの名前のサイズ
         private static string[] logBody;    //初期化処理でメールログを読み込む時に、本文についても読み込んで保持する。
+        private static readonly object mailboxLock = new object();    //メール交換紙の読み書きを排他制御する
 
         public static void GetLogBody()
         {
@@ -123,9 +124,15 @@ namespace ImaDokoBoard
             }
 
             using (FileStream logWriteStream = FileUtility.GetFileStream(path, FileMode.Create, FileAccess.Write, FileShare.None))
-            using (StreamWriter writer = new StreamWriter(logWriteStream, Encoding.GetEncoding("Shift_JIS")))
             {
-                await writer.WriteAsync(sb.ToString().TrimEnd('\n', '\r'));     //最後の改行は不要なので取り除く
+                if (logWriteStream == null)
+                {
+                    return;
+                }
+                using (StreamWriter writer = new StreamWriter(logWriteStream, Encoding.GetEncoding("Shift_JIS")))
+                {
+                    await writer.WriteAsync(sb.ToString().TrimEnd('\n', '\r'));     //最後の改行は不要なので取り除く
+                }
             }
         }
         private static int ReadMergedLogBody()  //読み込みが成功した最後のシリアル番号を返す
@@ -361,7 +368,7 @@ namespace ImaDokoBoard
                                      + SEPARATOR
                                      + name
                                      + SEPARATOR
-                                     + attachFileNameList
+                                     + attachFileNameList.Replace(SEPARATOR, SEPARATOR_ESCAPE)
                                      + SEPARATOR
                                      + idBroadcastList
                                      + SEPARATOR
@@ -496,16 +503,16 @@ namespace ImaDokoBoard
 
             string encryptedSessionKeyStr = null;
             string remainingEncryptedSessionKeyStrList = "";
-            lock (new object())     //lock(new object()):メール交換紙用のファイルへのアクセスを排他制御する
+            lock (mailboxLock)     //メール交換紙用のファイルへのアクセスを排他制御する
             {
-                //メール交換紙の一番先頭行を、取り出し用のファイルに書き移す
-                using (FileStream fileStreamMailbox = FileUtility.GetFileStream(GetMailboxFileFullName(), FileMode.OpenOrCreate, FileAccess.Read, FileShare.None))      //なぜNoneなのか？他に誰も使うべききではない。メール交換紙ファイルは、他とは違ってここでアプリケーション専有にしてしまおう。
+                //メール交換紙の一番先頭行を取り出し、残りを開いたままのファイルに書き戻す
+                using (FileStream fileStreamMailbox = FileUtility.GetFileStream(GetMailboxFileFullName(), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))      //なぜNoneなのか？他に誰も使うべききではない。メール交換紙ファイルは、他とは違ってここでアプリケーション専有にしてしまおう。書き戻すまで閉じないので、その間に追記されることもない。
                 {
                     if (fileStreamMailbox == null)
                     {
                         return false;
                     }
-                    using (StreamReader streamReaderMailbox = new StreamReader(fileStreamMailbox, Encoding.GetEncoding("Shift_JIS")))
+                    using (StreamReader streamReaderMailbox = new StreamReader(fileStreamMailbox, Encoding.GetEncoding("Shift_JIS"), false, 1024, true))
                     {
                         if ((encryptedSessionKeyStr = streamReaderMailbox.ReadLine()) != null)      //一行目が、最も古いもの
                         {
@@ -516,13 +523,7 @@ namespace ImaDokoBoard
                             return false;
                         }
                     }
-                }
-                using (FileStream fileStreamMailbox = FileUtility.GetFileStream(GetMailboxFileFullName(), FileMode.Create, FileAccess.Write, FileShare.None))      //FileMode.Createはファイルが存在しない場合は新しいファイルが作成、存在している場合は上書き
-                {
-                    if (fileStreamMailbox == null)
-                    {
-                        return false;
-                    }
+                    fileStreamMailbox.SetLength(0);     //ファイルを空にして、先頭から書き直す
                     using (StreamWriter streamWriterMailbox = new StreamWriter(fileStreamMailbox, Encoding.GetEncoding("Shift_JIS")))
                     {
                         //一行目を除いたものをファイルに書き込む。
@@ -708,6 +709,12 @@ namespace ImaDokoBoard
             // デジタル署名を検証する(エラー時)
             // 送信元の公開鍵を取得する
             string publicKey = GetPublicKey(header[2]);
+            if (publicKey == "")
+            {
+                MessageBox.Show(NameAddr(header[4], header[2]) + "さんの公開鍵がないので受信できません。", Application.ProductName);
+                DeleteLog(mailSN);
+                return false;
+            }
 
             // 送信元の公開鍵のフィンガープリントが信頼済みのフィンガープリントと一致するか確認する
             string fingerPrint1 = ComputeFingerPrint(publicKey);
@@ -1124,7 +1131,7 @@ namespace ImaDokoBoard
                                                     {
                                                         if (_mailSN2 < logBody.Length)
                                                         {
-                                                            if (!regex4.IsMatch(logBody[_mailSN2]))
+                                                            if (!regex4.IsMatch(logBody[_mailSN2] ?? ""))
                                                             {
                                                                 continue;
                                                             }

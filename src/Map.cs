@@ -266,15 +266,22 @@ namespace ImaDokoBoard
 		/// <summary>ピクチャーボックスのサイズに合うように背景をリセットする</summary>
 		public void SizeChangeNoImage()
 		{
+			bmp.Dispose();
 			bmp = new Bitmap(pictureBox.Width, pictureBox.Height);
 		}
 
 		/// <summary>ピクチャーボックスのサイズに合うように図形をリセットする</summary>
 		public void SizeChange()
 		{
+			bmp.Dispose();
 			bmp = new Bitmap(pictureBox.Width, pictureBox.Height);
 			
+			bmpBack.Dispose();
 			bmpBack = new Bitmap(pictureBox.Width, pictureBox.Height);
+			if (backGraphic != null)
+			{
+				backGraphic.Dispose();
+			}
 			backGraphic = Graphics.FromImage(bmpBack);
 			if (Settings.Instance.BackImageFile != "")
 			{
@@ -282,8 +289,7 @@ namespace ImaDokoBoard
 				{
 					if (System.IO.File.Exists(Settings.Instance.BackImageFile))
 					{
-						// The image file is opened and never released here, so the file may stay
-						// locked until the image is collected.
+						// The image is released after it is drawn, so the file is not kept open.
 						Image img = Image.FromFile(Settings.Instance.BackImageFile);
 						float width;
 						float height;
@@ -310,6 +316,7 @@ namespace ImaDokoBoard
 							case BackImageLayout.Tile:
 								TextureBrush ImgBrush = new TextureBrush(img);
 								backGraphic.FillRectangle(ImgBrush, backGraphic.VisibleClipBounds);
+								ImgBrush.Dispose();
 								break;
 							case BackImageLayout.Center:
 								backGraphic.DrawImage(img, (pictureBox.Width - img.Width) / 2, (pictureBox.Height - img.Height) / 2, img.Width, img.Height);
@@ -318,6 +325,7 @@ namespace ImaDokoBoard
 								backGraphic.Clear(Color.White);
 								break;
 						}
+						img.Dispose();
 					}
 					else
 					{
@@ -590,7 +598,7 @@ namespace ImaDokoBoard
 			float afterScale = (float)Math.Floor(scale * SCALE_CHANGE_SCALE);
 			if (afterScale > MAX_SCALE)
 			{
-				afterScale = MAX_SCALE;
+				afterScale = Math.Max(MAX_SCALE, scale);
 			}
 			ChangeScale(afterScale, x, y);
 		}
@@ -600,7 +608,7 @@ namespace ImaDokoBoard
 			float afterScale = (float)Math.Floor(scale / SCALE_CHANGE_SCALE);
 			if (afterScale < MIN_SCALE)
 			{
-				afterScale = MIN_SCALE;
+				afterScale = Math.Min(MIN_SCALE, scale);
 			}
 			ChangeScale(afterScale, x, y);
 		}
@@ -745,13 +753,13 @@ namespace ImaDokoBoard
 									idSelected[rowID] = !idSelected[rowID];
 									cellSelected[rowID] = true;
 								}
-								else if ((keys & Keys.Shift) == Keys.Shift)
+								else if ((keys & Keys.Shift) == Keys.Shift && currentID != null && cellX.ContainsKey(currentID) && cellY.ContainsKey(currentID))
 								{
 									int maxX;
 									int minX;
 									// Range selection spans from the tile currentID points to up
-									// to the clicked tile. currentID must already have a position,
-									// or this lookup throws.
+									// to the clicked tile. Without a current tile on this map, the
+									// Shift-click selects like a plain click.
 									if (indexX > cellX[currentID])
 									{
 										maxX = cellX[rowID];
@@ -826,7 +834,7 @@ namespace ImaDokoBoard
 								{
 									cellSelected[rowID] = true;
 								}
-								else if ((keys & Keys.Shift) == Keys.Shift)
+								else if ((keys & Keys.Shift) == Keys.Shift && currentID != null && cellX.ContainsKey(currentID) && cellY.ContainsKey(currentID))
 								{
 									int maxX;
 									int minX;
@@ -1035,7 +1043,7 @@ namespace ImaDokoBoard
 					}
 				}
 			}
-			if (cellX.ContainsKey(currentID) && cellY.ContainsKey(currentID))
+			if (currentID != null && cellX.ContainsKey(currentID) && cellY.ContainsKey(currentID))
 			{
 				// Centres the 2x2 tile: adding 1 to its start cell reaches the tile's middle.
 				// bmp.Width / 2 is integer division, so on an odd width the centre is half a pixel
@@ -1123,6 +1131,7 @@ namespace ImaDokoBoard
 		{
 			Graphics g = Graphics.FromImage(bmp);
 			DrawMap(g, MapType.Selection, idSelected);
+			g.Dispose();
 			pictureBox.Refresh();
 		}
 
@@ -1131,6 +1140,7 @@ namespace ImaDokoBoard
 		{
 			Graphics g = Graphics.FromImage(bmp);
 			DrawMap(g, mapType, null);
+			g.Dispose();
 			pictureBox.Refresh();
 		}
 
@@ -1139,6 +1149,7 @@ namespace ImaDokoBoard
 		{
 			Graphics g = Graphics.FromImage(bmp);
 			DrawMap(g, Settings.Instance.MapType, null);
+			g.Dispose();
 			pictureBox.Refresh();
 		}
 
@@ -1216,13 +1227,13 @@ namespace ImaDokoBoard
 				float tmpx = baseX % 1 * scale;
 				while (tmpx < bmp.Width)
 				{
-					g.DrawLine(new Pen(Color.LightBlue, 1), tmpx, 0, tmpx, bmp.Height);
+					g.DrawLine(Pens.LightBlue, tmpx, 0, tmpx, bmp.Height);
 					tmpx += scale;
 				}
 				float tmpy = baseY % 1 * scale;
 				while (tmpy < bmp.Height)
 				{
-					g.DrawLine(new Pen(Color.LightBlue, 1), 0, tmpy, bmp.Width, tmpy);
+					g.DrawLine(Pens.LightBlue, 0, tmpy, bmp.Width, tmpy);
 					tmpy += scale;
 				}
 
@@ -1320,6 +1331,8 @@ namespace ImaDokoBoard
 						}
 					}
 				}
+				brush.Dispose();
+				g.Dispose();
 
 				pictureBox.Refresh();
 			}

@@ -105,7 +105,7 @@ namespace ImaDokoBoard
                 }
                 foreach (string fileName in openFileDialog.FileNames)
                 {
-                    string name = Path.GetFileName(fileName).Replace(Mail.SEPARATOR, Mail.SEPARATOR_ESCAPE);
+                    string name = Path.GetFileName(fileName);
                     AttachFileNameList = AttachFileNameList == "" ? name : AttachFileNameList + Mail.SUB_SEPARATOR + name;
                     AttachFileFullNameList = AttachFileFullNameList == "" ? fileName : AttachFileFullNameList + Mail.SUB_SEPARATOR + fileName;
                 }

@@ -271,6 +271,7 @@ namespace ImaDokoBoard
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK) {
 				this.textBoxCommonFolder.Text = folderBrowserDialog.SelectedPath;
 			}
+			folderBrowserDialog.Dispose();
 		}
 
 		/// <summary>

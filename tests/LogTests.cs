@@ -49,6 +49,8 @@ namespace ImaDokoBoard.Tests
             Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "議事録を確認してください", "", "", "", ""));
             Assert.True(Mail.SendMail(TestHelper.OWN_ID, TestHelper.OWN_NAME, "自分へのメモ", "", "", "", ""));
             int mailSN = Mail.GetMaxMailSN() - 1;
+            // A logged message whose body file is missing is passed over by a body search.
+            File.Delete(Path.Combine(Mail.GetPrivatePostDirectory(), (mailSN + 1) + ".pbody"));
             Mail.GetLogBody();
 
             var grid = Grid();

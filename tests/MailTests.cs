@@ -32,7 +32,8 @@ namespace ImaDokoBoard.Tests
             SetupTwoMembers();
             string attachment = TestHelper.Common("資料.txt");
             File.WriteAllText(attachment, "添付の中身");
-            Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "こんにちは\r\n二行目", "資料.txt", attachment, "", ""));
+            // A comma in the attachment's name is escaped, so the header's fields keep their places.
+            Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "こんにちは\r\n二行目", "資料,第2版.txt", attachment, "", ""));
             int sentSN = Mail.GetMaxMailSN();
 
             TestHelper.ActAs(true);
@@ -43,7 +44,7 @@ namespace ImaDokoBoard.Tests
             Assert.Equal(-1, Mail.GetUnreadMailSN());
 
             Assert.Equal("こんにちは\r\n二行目", body);
-            Assert.Equal(new[] { TestHelper.OWN_ID, TestHelper.OTHER_ID, TestHelper.OWN_NAME, TestHelper.OTHER_NAME, "資料.txt" }, header.Skip(2).Take(5));
+            Assert.Equal(new[] { TestHelper.OWN_ID, TestHelper.OTHER_ID, TestHelper.OWN_NAME, TestHelper.OTHER_NAME, "資料_第2版.txt", "" }, header.Skip(2).Take(6));
             Assert.Equal("添付の中身", File.ReadAllText(attach));
 
             // The read window's view of the logged message, and the sender's copy.
@@ -77,7 +78,7 @@ namespace ImaDokoBoard.Tests
         }
 
         [Fact]
-        public void UnknownRecipientAndTamperedBodyAreRefused()
+        public void UnknownRecipientTamperedBodyAndMissingSenderKeyAreRefused()
         {
             SetupTwoMembers();
             int shown = TestHelper.CloseMessageBoxes(() => Assert.False(Mail.SendMail("nobody", "誰か", "本文", "", "", "", "")));
@@ -85,6 +86,7 @@ namespace ImaDokoBoard.Tests
 
             // A body replaced under the same session key fails the signature, and the log drops it.
             Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "本物", "", "", "", ""));
+            Assert.True(Mail.SendMail(TestHelper.OTHER_ID, TestHelper.OTHER_NAME, "鍵なし", "", "", "", ""));
             string mailbox = Path.Combine(Mail.GetPublicPostDirectory(), TestHelper.OTHER_ID + ".mailbox");
             var rsa = new RSACryptoServiceProvider();
             rsa.FromXmlString(TestHelper.OtherPrivateKey);
@@ -96,6 +98,13 @@ namespace ImaDokoBoard.Tests
 
             TestHelper.ActAs(true);
             int mailSN = -1;
+            shown = TestHelper.CloseMessageBoxes(() => Assert.False(Receive(out mailSN, out _, out _, out _)));
+            Assert.Equal(1, shown);
+            Assert.False(File.Exists(Path.Combine(Mail.GetPrivatePostDirectory(), mailSN + ".pbody")));
+
+            // The second message stays in the mailbox; with the sender's key gone it is refused and
+            // its log line dropped.
+            Mail.SetPublicKey(TestHelper.OWN_ID, "");
             shown = TestHelper.CloseMessageBoxes(() => Assert.False(Receive(out mailSN, out _, out _, out _)));
             Assert.Equal(1, shown);
             Assert.False(File.Exists(Path.Combine(Mail.GetPrivatePostDirectory(), mailSN + ".pbody")));

@@ -42,9 +42,19 @@ namespace ImaDokoBoard.Tests
             map.RefreshMap(false);
             Assert.Equal(new[] { "hanako,0,0", "jiro,2,0", "saburo,4,0" }, MapLines(map));
 
-            // A click selects hanako; dropped on free cells the tile moves and is saved.
-            map.SelectCell(Pixel(0), Pixel(0), Keys.None);
+            // Before any tile is current, a pan that leaves no tile on screen keeps the view, and
+            // a Shift-click selects like a plain click, here and in the recipients' map.
+            map.Move(-6000, 0);
+            map.Move(6000, 0);
+            map.SelectCell(Pixel(0), Pixel(0), Keys.Shift);
             Assert.True(map.CellSelected("hanako"));
+            var selectionMap = new Map(pictureBox, table) { CurrentID = TestHelper.OWN_ID };
+            selectionMap.RefreshMap(false);
+            var idSelected = table.Rows.Cast<DataRow>().ToDictionary(r => r["ID"].ToString(), r => false);
+            selectionMap.SelectCellAndID(Pixel(0), Pixel(0), Keys.Shift, ref idSelected);
+            Assert.True(idSelected["hanako"]);
+
+            // Dropped on free cells the selected tile moves and is saved.
             map.CellMove("hanako", Pixel(0), Pixel(3));
             Assert.Equal("hanako,0,3", MapLines(map)[0]);
             // Dropped onto jiro's tile it is refused.
