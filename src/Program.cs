@@ -44,18 +44,18 @@ namespace ImaDokoBoard
                     {
                         string sendKeysString = "";
 
-                        // Modifier bits map to SendKeys prefixes: 1 is Alt "%", 2 is Ctrl "^", 4
-                        // is Shift "+".
-                        if ((Settings.Instance.HotKeyModifiers & 1u) == 1u)
+                        // Modifier bits map to SendKeys prefixes: Alt is "%", Ctrl "^" and Shift
+                        // "+".
+                        if ((Settings.Instance.HotKeyModifiers & (uint)MOD.MOD_ALT) == (uint)MOD.MOD_ALT)
                             sendKeysString += "%";
-                        if ((Settings.Instance.HotKeyModifiers & 2u) == 2u)
+                        if ((Settings.Instance.HotKeyModifiers & (uint)MOD.MOD_CONTROL) == (uint)MOD.MOD_CONTROL)
                             sendKeysString += "^";
-                        if ((Settings.Instance.HotKeyModifiers & 4u) == 4u)
+                        if ((Settings.Instance.HotKeyModifiers & (uint)MOD.MOD_SHIFT) == (uint)MOD.MOD_SHIFT)
                             sendKeysString += "+";
 
                         // Converts the stored numeric key to its Keys name for SendKeys, e.g. 65
                         // gives "A".
-                        sendKeysString += ((Keys)Enum.Parse(Keys.None.GetType(), Settings.Instance.HotKeyKey.ToString())).ToString();
+                        sendKeysString += ((Keys)Enum.Parse(typeof(Keys), Settings.Instance.HotKeyKey.ToString())).ToString();
 
                         // Instead of opening a second copy, replays the configured hot key as
                         // keystrokes.

@@ -472,7 +472,7 @@ namespace ImaDokoBoard
         /// <summary>
         /// ホットキー・モディファイア
         /// </summary>
-        public uint HotKeyModifiers { get; set; } = 6u;
+        public uint HotKeyModifiers { get; set; } = (uint)(MOD.MOD_CONTROL | MOD.MOD_SHIFT);
         /// <summary>
         /// ホットキー・キー
         /// </summary>
