@@ -20,15 +20,15 @@ namespace ImaDokoBoard
 		public static void Move()
 		{
 			// 共有フォルダを移動（もしはMove.txtがあれば）
-			string path01 = Path.Combine(Settings.Instance.CommonFolder, MOVE_FILE_NAME);
+			string path = Path.Combine(Settings.Instance.CommonFolder, MOVE_FILE_NAME);
 
 			// Only the first line of Move.txt is read; the folder switches only if that path
 			// already exists as a directory, so a stale or mistyped path leaves the current folder
 			// in place.
-			if (File.Exists(path01))
+			if (File.Exists(path))
 			{
 				FileStream fs = FileUtility.GetFileStream(
-				path01, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
+				path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
 
 				// A null stream leaves the current settings unchanged.
 				if (fs == null) return;
@@ -36,11 +36,8 @@ namespace ImaDokoBoard
 				using (StreamReader sr = new StreamReader(
 					fs, Encoding.GetEncoding("Shift_JIS")))
 				{
-					string line = "";
-
-					string ln = sr.ReadLine();
-					line = ln;
-					if (ln != null && line != "")
+					string line = sr.ReadLine();
+					if (line != null && line != "")
 					{
 						if (Directory.Exists(line))
 						{
@@ -70,11 +67,8 @@ namespace ImaDokoBoard
 				using (StreamReader sr = new StreamReader(
 					fs, Encoding.GetEncoding("Shift_JIS")))
 				{
-					string line = "";
-
-					string ln = sr.ReadLine();
-					line = ln;
-					if (ln != null && line != "")
+					string line = sr.ReadLine();
+					if (line != null && line != "")
 					{
 						// int.Parse throws on non-numeric text or leading/trailing spaces; a value
 						// of 0 or below turns auto reload off rather than setting an interval.
@@ -109,11 +103,8 @@ namespace ImaDokoBoard
 				using (StreamReader sr = new StreamReader(
 					fs, Encoding.GetEncoding("Shift_JIS")))
 				{
-					string line = "";
-
-					string ln = sr.ReadLine();
-					line = ln;
-					if (ln != null && line != "")
+					string line = sr.ReadLine();
+					if (line != null && line != "")
 					{
 						// Any integer is accepted here, including values outside the UDP port
 						// range.
