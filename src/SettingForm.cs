@@ -75,7 +75,7 @@ namespace ImaDokoBoard
 		/// <returns>変換後のKeys型</returns>
 		private Keys StringToKeys(string s)
 		{
-			return (Keys)System.Enum.Parse((Keys.None).GetType(), s);
+			return (Keys)System.Enum.Parse(typeof(Keys), s);
 		}
 
 		/// <summary>
@@ -311,11 +311,11 @@ namespace ImaDokoBoard
 			if (int.TryParse(this.textBoxAutoReloadInterval.Text, out i)) {
 				// Only 1 to 60 minutes is accepted. Both 0 and 61 are rejected.
 				if (i < 1 || i > 60) {
-					MessageBox.Show("自動更新間隔を1以上" + 60.ToString() + "以下の整数にしてください。", Application.ProductName);
+					MessageBox.Show("自動更新間隔を1以上60以下の整数にしてください。", Application.ProductName);
 					return false;
 				}
 			} else {
-				MessageBox.Show("自動更新間隔を1以上" + 60.ToString() + "以下の整数にしてください。", Application.ProductName);
+				MessageBox.Show("自動更新間隔を1以上60以下の整数にしてください。", Application.ProductName);
 				return false;
 			}
 
