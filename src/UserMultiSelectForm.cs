@@ -26,7 +26,7 @@ namespace ImaDokoBoard
                     {
                         // The list is sorted, so index i is not row i; the ID is looked up through
                         // the displayed name-address text instead.
-                        userIDSelected.Add(nameAddrID[checkedListBoxUser.Items[i].ToString()].ToString());
+                        userIDSelected.Add(nameAddrID[checkedListBoxUser.Items[i].ToString()]);
                     }
                 }
                 return userIDSelected;
@@ -35,7 +35,7 @@ namespace ImaDokoBoard
             {
                 for (int i = 0; i < checkedListBoxUser.Items.Count; i++)
                 {
-                    string id = nameAddrID[checkedListBoxUser.Items[i].ToString()].ToString();
+                    string id = nameAddrID[checkedListBoxUser.Items[i].ToString()];
 
                     // ArrayList.IndexOf uses Equals, so the value must hold strings for a match;
                     // other types never match and leave the item unticked.
@@ -182,7 +182,7 @@ namespace ImaDokoBoard
 
                     for (int i = 0; i < checkedListBoxUser.Items.Count; i++)
                     {
-                        string id = nameAddrID[checkedListBoxUser.Items[i].ToString()].ToString();
+                        string id = nameAddrID[checkedListBoxUser.Items[i].ToString()];
                         // Each SetItemChecked raises ItemCheck, which writes the same value back
                         // and redraws.
                         checkedListBoxUser.SetItemChecked(i, idSelected[id]);
@@ -278,7 +278,7 @@ namespace ImaDokoBoard
         private void checkedListBoxUser_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             // NewValue is used because the checked state has not changed yet while ItemCheck runs.
-            idSelected[nameAddrID[checkedListBoxUser.Items[e.Index].ToString()].ToString()]
+            idSelected[nameAddrID[checkedListBoxUser.Items[e.Index].ToString()]]
                 = e.NewValue == CheckState.Checked;
             mapSelection.DrawSelection(idSelected);
         }
