@@ -257,8 +257,8 @@ namespace ImaDokoBoard
         /// </summary>
         public void WriteStatus(string id, string name, string dest, string back, string status, string applicationEvent, string version, string address, string memo, string floor)
         {
-            string s1 = DateTime.Now.ToString(FileUtility.DATETIME_FORMAT);
-            string s2 = Settings.Instance.UserID;
+            string updateTime = DateTime.Now.ToString(FileUtility.DATETIME_FORMAT);
+            string updateUser = Settings.Instance.UserID;
             string path = GetStatusFileFullName();
             string s = "";
             StringBuilder stb1 = new StringBuilder();
@@ -272,66 +272,66 @@ namespace ImaDokoBoard
                 bool isExist = false;
                 using (StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("Shift_JIS")))
                 {
-                    string ss = "";
-                    while ((ss = sr.ReadLine()) != null)
+                    string line = "";
+                    while ((line = sr.ReadLine()) != null)
                     {
-                        if (ss == "")
+                        if (line == "")
                         {
                             continue;
                         }
-                        string[] ss2 = ss.Split(SEPARATOR.ToCharArray());
+                        string[] fields = line.Split(SEPARATOR.ToCharArray());
                         // Unlike ReadStatus, lines are not checked for length here. A short line
                         // whose ID matches is widened to 12 fields before any field is written.
-                        if (ss2[0] == id)
+                        if (fields[0] == id)
                         {
                             isExist = true;
                             // Fields added by the resize are null, and string.Join writes them as
                             // empty.
-                            if (ss2.Length < 12)
+                            if (fields.Length < 12)
                             {
-                                Array.Resize(ref ss2, 12);
+                                Array.Resize(ref fields, 12);
                             }
                             if (name != null)
                             {
-                                ss2[1] = name;
+                                fields[1] = name;
                             }
                             if (dest != null)
                             {
-                                ss2[2] = dest;
+                                fields[2] = dest;
                             }
                             if (back != null)
                             {
-                                ss2[3] = back;
+                                fields[3] = back;
                             }
                             if (status != null)
                             {
-                                ss2[4] = status;
+                                fields[4] = status;
                             }
-                            ss2[5] = s1;
-                            ss2[6] = s2;
-                            ss2[7] = applicationEvent;
+                            fields[5] = updateTime;
+                            fields[6] = updateUser;
+                            fields[7] = applicationEvent;
                             if (version != null)
                             {
-                                ss2[8] = version;
+                                fields[8] = version;
                             }
                             if (address != null)
                             {
-                                ss2[9] = address;
+                                fields[9] = address;
                             }
                             if (memo != null)
                             {
-                                ss2[10] = memo;
+                                fields[10] = memo;
                             }
                             if (floor != null)
                             {
-                                ss2[11] = floor;
+                                fields[11] = floor;
                             }
-                            s = string.Join(SEPARATOR, ss2);
+                            s = string.Join(SEPARATOR, fields);
                             stb1.AppendLine(s);
                         }
                         else
                         {
-                            stb1.AppendLine(ss);
+                            stb1.AppendLine(line);
                         }
                     }
 
@@ -342,8 +342,8 @@ namespace ImaDokoBoard
                             + dest + SEPARATOR
                             + back + SEPARATOR
                             + status + SEPARATOR
-                            + s1 + SEPARATOR
-                            + s2 + SEPARATOR
+                            + updateTime + SEPARATOR
+                            + updateUser + SEPARATOR
                             + applicationEvent + SEPARATOR
                             + version + SEPARATOR
                             + address + SEPARATOR
@@ -396,10 +396,10 @@ namespace ImaDokoBoard
         /// </summary>
         public void ReadWriteStatus(ref DataTable dataTable, ref bool isAbsent, string id, string name, string dest, string back, string status, string applicationEvent, string version, string address, string memo, string floor)
         {
-            string s1 = DateTime.Now.ToString(FileUtility.DATETIME_FORMAT);
-            string s2 = Settings.Instance.UserID;
+            string updateTime = DateTime.Now.ToString(FileUtility.DATETIME_FORMAT);
+            string updateUser = Settings.Instance.UserID;
             string path = GetStatusFileFullName();
-            string s3 = "";
+            string writtenLine = "";
             StringBuilder stb1 = new StringBuilder();
             using (FileStream fs = FileUtility.GetFileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
             {
@@ -453,8 +453,8 @@ namespace ImaDokoBoard
                             {
                                 ss[4] = status;
                             }
-                            ss[5] = s1;
-                            ss[6] = s2;
+                            ss[5] = updateTime;
+                            ss[6] = updateUser;
                             ss[7] = applicationEvent;
                             if (ss.Length < 12)
                             {
@@ -476,8 +476,8 @@ namespace ImaDokoBoard
                             {
                                 ss[11] = floor;
                             }
-                            s3 = string.Join(SEPARATOR, ss);
-                            stb1.AppendLine(s3);
+                            writtenLine = string.Join(SEPARATOR, ss);
+                            stb1.AppendLine(writtenLine);
                             // Checked after the update, so isAbsent reflects the values just
                             // written when this user updates their own row.
                             if (ss[0] == Settings.Instance.UserID)
@@ -535,19 +535,19 @@ namespace ImaDokoBoard
                         if (memo == null) memo = "";
                         if (floor == null) floor = "";
 
-                        s3 = id + SEPARATOR
+                        writtenLine = id + SEPARATOR
                             + name + SEPARATOR
                             + dest + SEPARATOR
                             + back + SEPARATOR
                             + status + SEPARATOR
-                            + s1 + SEPARATOR
-                            + s2 + SEPARATOR
+                            + updateTime + SEPARATOR
+                            + updateUser + SEPARATOR
                             + applicationEvent + SEPARATOR
                             + version + SEPARATOR
                             + address + SEPARATOR
                             + memo + SEPARATOR
                             + floor;
-                        stb1.AppendLine(s3);
+                        stb1.AppendLine(writtenLine);
 
                         DataRow row = dataTable.NewRow();
                         row["ID"] = id;
@@ -555,8 +555,8 @@ namespace ImaDokoBoard
                         row["Dest"] = dest;
                         row["Back"] = back;
                         row["Status"] = status;
-                        row["UpdateTime"] = s1;
-                        row["UpdateUser"] = s2;
+                        row["UpdateTime"] = updateTime;
+                        row["UpdateUser"] = updateUser;
                         row["ApplicationEvent"] = applicationEvent;
                         row["Version"] = version;
                         row["Address"] = address;
@@ -597,7 +597,7 @@ namespace ImaDokoBoard
                 CI.WriteDest(dest);
             }
 
-            WriteLog(s3);
+            WriteLog(writtenLine);
         }
 
         /// <summary>
@@ -744,16 +744,16 @@ namespace ImaDokoBoard
         /// </summary>
         public void AcceptCommissionStatus()
         {
-            string[] ss = Directory.GetFiles(GetCommissionDirectory());
+            string[] files = Directory.GetFiles(GetCommissionDirectory());
 
             // Sorted by last-access time; files with the same time are all kept.
-            Array.Sort(Array.ConvertAll(ss, File.GetLastAccessTime), ss);
+            Array.Sort(Array.ConvertAll(files, File.GetLastAccessTime), files);
 
-            foreach (var e in ss)
+            foreach (var file in files)
             {
                 // The file may have been taken by another instance between the listing and this
                 // point.
-                if (!File.Exists(e))
+                if (!File.Exists(file))
                 {
                     continue;
                 }
@@ -761,7 +761,7 @@ namespace ImaDokoBoard
                 string s = "";
                 // FileShare.None together with the delete below keeps one request from being
                 // applied by two readers.
-                using (FileStream fs = FileUtility.GetFileStream(e, FileMode.OpenOrCreate, FileAccess.Read, FileShare.None, 1, false))
+                using (FileStream fs = FileUtility.GetFileStream(file, FileMode.OpenOrCreate, FileAccess.Read, FileShare.None, 1, false))
                 {
                     if (fs == null)
                     {
@@ -776,7 +776,7 @@ namespace ImaDokoBoard
 
                 try
                 {
-                    File.Delete(e);
+                    File.Delete(file);
                 }
                 catch (Exception)
                 {
@@ -786,14 +786,14 @@ namespace ImaDokoBoard
                 {
                     continue;
                 }
-                string[] ss2 = s.Split(SEPARATOR.ToCharArray());
-                if (ss2.Length < 8)
+                string[] commissionFields = s.Split(SEPARATOR.ToCharArray());
+                if (commissionFields.Length < 8)
                 {
                     continue;
                 }
 
-                string id = ss2[0];
-                string dest = ss2[2];
+                string id = commissionFields[0];
+                string dest = commissionFields[2];
 
                 string path = GetStatusFileFullName();
             readStatus:
@@ -808,15 +808,15 @@ namespace ImaDokoBoard
                     bool isExist = false;
                     using (StreamReader sr = new StreamReader(fs, Encoding.GetEncoding("Shift_JIS")))
                     {
-                        string ss3 = "";
-                        while ((ss3 = sr.ReadLine()) != null)
+                        string line = "";
+                        while ((line = sr.ReadLine()) != null)
                         {
-                            if (ss3 == "")
+                            if (line == "")
                             {
                                 continue;
                             }
-                            string[] ss4 = ss3.Split(SEPARATOR.ToCharArray());
-                            if (ss4[0] == id)
+                            string[] fields = line.Split(SEPARATOR.ToCharArray());
+                            if (fields[0] == id)
                             {
                                 isExist = true;
                                 // If the request has at least as many fields as the stored line,
@@ -824,22 +824,22 @@ namespace ImaDokoBoard
                                 // leading fields overwrite, and the stored trailing fields are
                                 // kept. For example, an 8-field request on a 12-field line keeps
                                 // fields 8 to 11.
-                                if (ss2.Length >= ss4.Length)
+                                if (commissionFields.Length >= fields.Length)
                                 {
                                     stb1.AppendLine(s);
                                 }
                                 else
                                 {
-                                    for (int i = 0; i < ss2.Length; i++)
+                                    for (int i = 0; i < commissionFields.Length; i++)
                                     {
-                                        ss4[i] = ss2[i];
+                                        fields[i] = commissionFields[i];
                                     }
-                                    stb1.AppendLine(string.Join(SEPARATOR, ss4));
+                                    stb1.AppendLine(string.Join(SEPARATOR, fields));
                                 }
                             }
                             else
                             {
-                                stb1.AppendLine(ss3);
+                                stb1.AppendLine(line);
                             }
                         }
                         if (!isExist)
@@ -939,7 +939,7 @@ namespace ImaDokoBoard
             string dest = row["Dest"].ToString();
             string back = row["Back"].ToString();
             string status = row["Status"].ToString();
-            string commission = row["ApplicationEvent"].ToString();
+            string applicationEvent = row["ApplicationEvent"].ToString();
             Color color;
             // Checks run in order, so the first match wins. "×" beats the pale yellow used for an
             // absent person whose application event is "起動", and both beat green for this user's
@@ -948,7 +948,7 @@ namespace ImaDokoBoard
             {
                 color = Color.LightGray;
             }
-            else if ((dest != "" || back != "") && commission == "起動")
+            else if ((dest != "" || back != "") && applicationEvent == "起動")
             {
                 color = Color.FromArgb(255, 255, 128);
             }
