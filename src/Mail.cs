@@ -53,12 +53,12 @@ namespace ImaDokoBoard
                         int sn = int.Parse(temp[0]);
                         if (sn > i)
                         {
-                            string slash = Path.Combine(Application.StartupPath, Path.Combine(POST_FOLDER_NAME, sn.ToString() + ".pbody"));
-                            if (File.Exists(slash))
+                            string logBodyFileName = Path.Combine(Application.StartupPath, Path.Combine(POST_FOLDER_NAME, sn.ToString() + ".pbody"));
+                            if (File.Exists(logBodyFileName))
                             {
-                                using (StreamReader srSlash = new StreamReader(slash, Encoding.GetEncoding("Shift_JIS")))
+                                using (StreamReader srLogBody = new StreamReader(logBodyFileName, Encoding.GetEncoding("Shift_JIS")))
                                 {
-                                    logBody[sn] = srSlash.ReadToEnd();      //メール本文を配列に取り込む
+                                    logBody[sn] = srLogBody.ReadToEnd();      //メール本文を配列に取り込む
                                 }
                             }
                         }
@@ -337,9 +337,9 @@ namespace ImaDokoBoard
             }
 
             // 送信先の公開鍵のフィンガープリントが信頼済みのフィンガープリントと一致するか確認する
-            string fingerPrint1 = ComputeFingerPrint(publicKey);
-            string fingerPrint2 = GetTrustedFingerPrint(id);
-            if (fingerPrint2 != "" && fingerPrint2 != fingerPrint1)
+            string fingerPrint = ComputeFingerPrint(publicKey);
+            string trustedFingerPrint = GetTrustedFingerPrint(id);
+            if (trustedFingerPrint != "" && trustedFingerPrint != fingerPrint)
             {
                 MessageBox.Show("なりすましの可能性があるので送信できません。\n" + NameAddr(name, id) + "さんの公開鍵のフィンガープリントが信頼済みのフィンガープリントと一致しません。", Application.ProductName);
                 return false;
@@ -430,24 +430,24 @@ namespace ImaDokoBoard
 
                 for (int index = 0; index < attachFileFullNames.Length; index++)
                 {
-                    using (FileStream fileStream1 = FileUtility.GetFileStream(temporaryFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                    using (FileStream temporaryFileStream = FileUtility.GetFileStream(temporaryFileName, FileMode.Create, FileAccess.Write, FileShare.None))
                     {
-                        if (fileStream1 == null)
+                        if (temporaryFileStream == null)
                         {
                             return false;
                         }
-                        using (FileStream fileStream2 = FileUtility.GetFileStream(attachFileFullNames[index], FileMode.Open, FileAccess.Read, FileShare.Read))
+                        using (FileStream attachFileStream = FileUtility.GetFileStream(attachFileFullNames[index], FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
-                            if (fileStream2 == null)
+                            if (attachFileStream == null)
                             {
                                 return false;
                             }
                             ICryptoTransform encryptor = rijndael.CreateEncryptor();
-                            using (CryptoStream cryptoStream = new CryptoStream(fileStream1, encryptor, CryptoStreamMode.Write))
+                            using (CryptoStream cryptoStream = new CryptoStream(temporaryFileStream, encryptor, CryptoStreamMode.Write))
                             {
                                 byte[] buffer = new byte[FILE_BLOCK_SIZE];
                                 int size;
-                                while ((size = fileStream2.Read(buffer, 0, buffer.Length)) > 0)
+                                while ((size = attachFileStream.Read(buffer, 0, buffer.Length)) > 0)
                                 {
                                     cryptoStream.Write(buffer, 0, size);
                                 }
@@ -465,10 +465,10 @@ namespace ImaDokoBoard
             // デジタル署名ファイルを生成する
             RSACryptoServiceProvider RSA = new RSACryptoServiceProvider(KEY_EXCHANGE_KEY_SIZE);
             RSA.FromXmlString(Settings.Instance.PrivateKey);
-            RSAPKCS1SignatureFormatter RSADeformatter = new RSAPKCS1SignatureFormatter(RSA);
-            RSADeformatter.SetHashAlgorithm("SHA1");
+            RSAPKCS1SignatureFormatter RSAFormatter = new RSAPKCS1SignatureFormatter(RSA);
+            RSAFormatter.SetHashAlgorithm("SHA1");
             byte[] plainTextByteSign = SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(body));
-            byte[] encryptedByteSign = RSADeformatter.CreateSignature(plainTextByteSign);
+            byte[] encryptedByteSign = RSAFormatter.CreateSignature(plainTextByteSign);
             using (FileStream fileStream = FileUtility.GetFileStream(Path.Combine(Settings.Instance.CommonFolder, Path.Combine(POST_FOLDER_NAME, sessionKeyHash + ".signature")), FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 if (fileStream == null)
@@ -555,12 +555,12 @@ namespace ImaDokoBoard
                 MessageBox.Show("セッションキーの復号に失敗しました。", Application.ProductName);
                 return false;
             }
-            string SessionKeyHash = BitConverter.ToString(SHA1.Create().ComputeHash(sessionKey)).Replace("-", "");
+            string sessionKeyHash = BitConverter.ToString(SHA1.Create().ComputeHash(sessionKey)).Replace("-", "");
             Rijndael rijndael = new RijndaelManaged();
             rijndael.Key = sessionKey;
             rijndael.IV = new byte[rijndael.IV.Length];
 
-            string headerFileName = Path.Combine(GetPublicPostDirectory(), SessionKeyHash + ".cheader");
+            string headerFileName = Path.Combine(GetPublicPostDirectory(), sessionKeyHash + ".cheader");
             string mailLogFileName = Path.Combine(GetPrivatePostDirectory(), MAIL_LOG_FILE_NAME);
             byte[] encryptedByteHeader = new byte[0];
             string[] plainTextHeader = new string[0];
@@ -617,8 +617,8 @@ namespace ImaDokoBoard
             }
 
             // 本文を取り出し、復号してログを作成する(エラー時)
-            string bodyFileName = Path.Combine(GetPublicPostDirectory(), SessionKeyHash + ".cbody");
-            string slashBodyFileName = Path.Combine(GetPrivatePostDirectory(), mailSN.ToString() + ".pbody");
+            string bodyFileName = Path.Combine(GetPublicPostDirectory(), sessionKeyHash + ".cbody");
+            string logBodyFileName = Path.Combine(GetPrivatePostDirectory(), mailSN.ToString() + ".pbody");
             string plainTextBody = null;
             using (FileStream fileStream = FileUtility.GetFileStream(bodyFileName, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
             {
@@ -642,7 +642,7 @@ namespace ImaDokoBoard
 
             File.Delete(bodyFileName);
             body = plainTextBody;
-            using (FileStream logWriteStream = FileUtility.GetFileStream(slashBodyFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+            using (FileStream logWriteStream = FileUtility.GetFileStream(logBodyFileName, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 if (logWriteStream == null)
                 {
@@ -660,33 +660,33 @@ namespace ImaDokoBoard
             if (header[6] != "")
             {
                 string[] attachFileFullNames = new string[header[6].Split(SUB_SEPARATOR.ToCharArray()).Length];
-                string temporaryFileName = Path.Combine(Application.StartupPath, SessionKeyHash + ".temp");
+                string temporaryFileName = Path.Combine(Application.StartupPath, sessionKeyHash + ".temp");
                 //モバイル端末など一部の機種でインデックスエクセプションが発生するため、添付ファイル数だけ繰り返してファイルを作る。
                 for (int index = 0; index < header[6].Split(SUB_SEPARATOR.ToCharArray()).Length; index++)
                 {
-                    File.Move(Path.Combine(GetPublicPostDirectory(), SessionKeyHash + "_" + index.ToString() + ".cattach"), temporaryFileName);
+                    File.Move(Path.Combine(GetPublicPostDirectory(), sessionKeyHash + "_" + index.ToString() + ".cattach"), temporaryFileName);
                     string attachFileFullName = Path.Combine(GetPrivatePostDirectory(), mailSN.ToString() + "_" + index.ToString() + ".pattach");
                     attachFileFullNames[index] = attachFileFullName;
-                    using (FileStream fileStream1 = FileUtility.GetFileStream(attachFileFullName, FileMode.Create, FileAccess.Write, FileShare.None))
+                    using (FileStream attachFileStream = FileUtility.GetFileStream(attachFileFullName, FileMode.Create, FileAccess.Write, FileShare.None))
                     {
-                        if (fileStream1 == null)
+                        if (attachFileStream == null)
                         {
                             return false;
                         }
-                        using (FileStream fileStream2 = FileUtility.GetFileStream(temporaryFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        using (FileStream temporaryFileStream = FileUtility.GetFileStream(temporaryFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
-                            if (fileStream2 == null)
+                            if (temporaryFileStream == null)
                             {
                                 return false;
                             }
                             ICryptoTransform decryptor = rijndael.CreateDecryptor();
                             try
                             {
-                                using (CryptoStream cryptoStream = new CryptoStream(fileStream1, decryptor, CryptoStreamMode.Write))
+                                using (CryptoStream cryptoStream = new CryptoStream(attachFileStream, decryptor, CryptoStreamMode.Write))
                                 {
                                     byte[] buffer = new byte[FILE_BLOCK_SIZE];
                                     int size;
-                                    while ((size = fileStream2.Read(buffer, 0, buffer.Length)) > 0)
+                                    while ((size = temporaryFileStream.Read(buffer, 0, buffer.Length)) > 0)
                                     {
                                         cryptoStream.Write(buffer, 0, size);
                                     }
@@ -717,9 +717,9 @@ namespace ImaDokoBoard
             }
 
             // 送信元の公開鍵のフィンガープリントが信頼済みのフィンガープリントと一致するか確認する
-            string fingerPrint1 = ComputeFingerPrint(publicKey);
-            string fingerPrint2 = GetTrustedFingerPrint(header[2]);
-            if (fingerPrint2 != "" && fingerPrint2 != fingerPrint1)
+            string fingerPrint = ComputeFingerPrint(publicKey);
+            string trustedFingerPrint = GetTrustedFingerPrint(header[2]);
+            if (trustedFingerPrint != "" && trustedFingerPrint != fingerPrint)
             {
                 MessageBox.Show("なりすましの可能性があるので受信できません。\n" + NameAddr(header[4], header[2]) + "さんの公開鍵のフィンガープリントが信頼済みのフィンガープリントと一致しません。", Application.ProductName);
                 DeleteLog(mailSN);
@@ -730,7 +730,7 @@ namespace ImaDokoBoard
 
             RSAPKCS1SignatureDeformatter RSADeformatter = new RSAPKCS1SignatureDeformatter(RSA);
             RSADeformatter.SetHashAlgorithm("SHA1");
-            string signatureFileName = Path.Combine(GetPublicPostDirectory(), SessionKeyHash + ".signature");
+            string signatureFileName = Path.Combine(GetPublicPostDirectory(), sessionKeyHash + ".signature");
             byte[] encryptedByteSign = new byte[0];
             using (FileStream fileStream = FileUtility.GetFileStream(signatureFileName, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
             {
@@ -764,7 +764,7 @@ namespace ImaDokoBoard
             return Path.Combine(Application.StartupPath, Path.Combine(POST_FOLDER_NAME, UNREAD_MAIL_FILE_NAME));
         }
 
-        public static void AddUnreadMailSN(int MailSN)
+        public static void AddUnreadMailSN(int mailSN)
         {
             using (FileStream fileStream = FileUtility.GetFileStream(GetUnreadMailFileFullName(), FileMode.Append, FileAccess.Write, FileShare.None))
             {
@@ -774,7 +774,7 @@ namespace ImaDokoBoard
                 }
                 using (StreamWriter sw = new StreamWriter(fileStream, Encoding.GetEncoding("Shift_JIS")))
                 {
-                    sw.WriteLine(MailSN.ToString());
+                    sw.WriteLine(mailSN.ToString());
                 }
             }
         }
@@ -1010,7 +1010,7 @@ namespace ImaDokoBoard
                             {
                                 continue;
                             }
-                            string _mailSN = temp[0];
+                            string mailSNText = temp[0];
                             string sendOrReceived = temp[1];
                             string version = temp[2];
                             string sourceID = temp[4];
@@ -1021,9 +1021,9 @@ namespace ImaDokoBoard
                             string idBroadcastList = (temp.Length > 9) ? temp[9] : "";
                             string nameBroadcastList = (temp.Length > 10) ? temp[10] : "";
                             string label = (temp.Length > 12) ? temp[12] : "";
-                            int mailSN = int.Parse(_mailSN);
+                            int mailSN = int.Parse(mailSNText);
                             labelList[mailSN] = label;
-                            dataGridView.Rows.Add(mark, _mailSN, sendOrReceived, version, date, sourceID, destID, sourceName, destName, attachedFileNameList, idBroadcastList, nameBroadcastList);
+                            dataGridView.Rows.Add(mark, mailSNText, sendOrReceived, version, date, sourceID, destID, sourceName, destName, attachedFileNameList, idBroadcastList, nameBroadcastList);
                         }
                     }
                 }
@@ -1064,18 +1064,18 @@ namespace ImaDokoBoard
                 destName = RegexEscape(destName);
                 body = RegexEscape(body);
                 attach = RegexEscape(attach);
-                Regex regex1 = new Regex(sendOrRecieved, regexOptions);
-                Regex regex2 = new Regex(sourceName, regexOptions);
-                Regex regex3 = new Regex(destName, regexOptions);
-                Regex regex4 = new Regex(body, regexOptions);
-                Regex regex5 = new Regex(attach, regexOptions);
+                Regex sendOrRecievedRegex = new Regex(sendOrRecieved, regexOptions);
+                Regex sourceNameRegex = new Regex(sourceName, regexOptions);
+                Regex destNameRegex = new Regex(destName, regexOptions);
+                Regex bodyRegex = new Regex(body, regexOptions);
+                Regex attachRegex = new Regex(attach, regexOptions);
                 string line = "";
                 while ((line = streamReader.ReadLine()) != null)
                 {
                     if (line != "")
                     {
                         string[] temp = line.Split(SEPARATOR.ToCharArray());
-                        string _mailSN = temp[0];
+                        string mailSNText = temp[0];
                         string sendOrRecieved_ = temp[1];
                         string version = temp[2];
                         string date = temp[3];
@@ -1100,7 +1100,7 @@ namespace ImaDokoBoard
                             {
                                 if (!(endDateTimeEnabled && dateTime > endDateTime))
                                 {
-                                    int _mailSN2 = int.Parse(_mailSN);
+                                    int rowMailSN = int.Parse(mailSNText);
                                     if (label != "")
                                     {
                                         // 選択中のラベルを含んでいるかチェック
@@ -1119,26 +1119,26 @@ namespace ImaDokoBoard
                                             continue; // 一致しないためスキップ
                                         }
                                     }
-                                    if (mailSN < 0 || _mailSN2 == mailSN)
+                                    if (mailSN < 0 || rowMailSN == mailSN)
                                     {
-                                        if (regex1.IsMatch(sendOrRecieved_))
+                                        if (sendOrRecievedRegex.IsMatch(sendOrRecieved_))
                                         {
-                                            if (regex2.IsMatch(sourceName_))
+                                            if (sourceNameRegex.IsMatch(sourceName_))
                                             {
-                                                if (regex3.IsMatch(destName_))
+                                                if (destNameRegex.IsMatch(destName_))
                                                 {
-                                                    if (regex5.IsMatch(attachedFileNameList))
+                                                    if (attachRegex.IsMatch(attachedFileNameList))
                                                     {
-                                                        if (_mailSN2 < logBody.Length)
+                                                        if (rowMailSN < logBody.Length)
                                                         {
-                                                            if (!regex4.IsMatch(logBody[_mailSN2] ?? ""))
+                                                            if (!bodyRegex.IsMatch(logBody[rowMailSN] ?? ""))
                                                             {
                                                                 continue;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            if (!regex4.IsMatch(GetBody(_mailSN2)))
+                                                            if (!bodyRegex.IsMatch(GetBody(rowMailSN)))
                                                             {
                                                                 continue;
                                                             }
@@ -1150,11 +1150,11 @@ namespace ImaDokoBoard
                                                             {
                                                                 continue;
                                                             }
-                                                            string[] temp2 = attachedFileNameList.Split(SUB_SEPARATOR.ToCharArray());
+                                                            string[] attachedFileNames = attachedFileNameList.Split(SUB_SEPARATOR.ToCharArray());
                                                             long totalSize = 0;
-                                                            for (int index = 0; index < temp2.Length; index++)
+                                                            for (int index = 0; index < attachedFileNames.Length; index++)
                                                             {
-                                                                string attachFileFullName = GetAttach(_mailSN2, index);
+                                                                string attachFileFullName = GetAttach(rowMailSN, index);
                                                                 if (File.Exists(attachFileFullName))
                                                                 {
                                                                     totalSize += new FileInfo(attachFileFullName).Length;
@@ -1165,8 +1165,8 @@ namespace ImaDokoBoard
                                                                 continue;
                                                             }
                                                         }
-                                                        labelList[_mailSN2] = label_;
-                                                        dataGridView.Rows.Add(mark_, _mailSN, sendOrRecieved_, version, date, sourceID, destID, sourceName_, destName_, attachedFileNameList, idBroadcastList, nameBroadcastList);
+                                                        labelList[rowMailSN] = label_;
+                                                        dataGridView.Rows.Add(mark_, mailSNText, sendOrRecieved_, version, date, sourceID, destID, sourceName_, destName_, attachedFileNameList, idBroadcastList, nameBroadcastList);
                                                     }
                                                 }
                                             }
