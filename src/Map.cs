@@ -314,9 +314,9 @@ namespace ImaDokoBoard
 								backGraphic.DrawImage(img, 0, 0, pictureBox.Width, pictureBox.Height);
 								break;
 							case BackImageLayout.Tile:
-								TextureBrush ImgBrush = new TextureBrush(img);
-								backGraphic.FillRectangle(ImgBrush, backGraphic.VisibleClipBounds);
-								ImgBrush.Dispose();
+								TextureBrush imgBrush = new TextureBrush(img);
+								backGraphic.FillRectangle(imgBrush, backGraphic.VisibleClipBounds);
+								imgBrush.Dispose();
 								break;
 							case BackImageLayout.Center:
 								backGraphic.DrawImage(img, (pictureBox.Width - img.Width) / 2, (pictureBox.Height - img.Height) / 2, img.Width, img.Height);
@@ -381,8 +381,7 @@ namespace ImaDokoBoard
 			}
 
 			//変更したスケールで印刷する
-			Graphics g = e.Graphics;
-			DrawMap(g, Settings.Instance.MapType, null);
+			DrawMap(e.Graphics, Settings.Instance.MapType, null);
 
 			//変更したスケールを戻す
 			scale = tmpScale;
@@ -704,15 +703,14 @@ namespace ImaDokoBoard
 							if (indexY == cellY[id] || indexY == cellY[id] + 1)
 							{
 								// idY is the offset inside the tile, measured in cells. Below 0.5
-								// is the name band. Below 1.5 is the destination band, and this
-								// reuses SCALE_CHANGE_SCALE, which happens to equal 1.5. Anything
+								// is the name band. Below 1.5 is the destination band. Anything
 								// lower on the tile is the return-time band.
 								float idY = y / scale - baseY - cellY[id];
 								if (idY < 0.5f)
 								{
 									itemType = ItemType.Name;
 								}
-								else if (idY < SCALE_CHANGE_SCALE)
+								else if (idY < 1.5f)
 								{
 									itemType = ItemType.Dest;
 								}
@@ -1520,16 +1518,16 @@ namespace ImaDokoBoard
 				// in cells, multiplied by scale. It is then centred vertically within its band.
 				if (height2 / width2 > height / width)
 				{
-					size *= (float)(height / height2 * scale);
+					size *= height / height2 * scale;
 				}
 				else
 				{
-					size *= (float)(width / width2 * scale);
+					size *= width / width2 * scale;
 				}
 				font = new Font("MS UI Gothic", size, fontStyle);
 				height2 = g.MeasureString(s, font).Height;
-				float offset = (float)((height - height2 / scale) / 2);
-				g.DrawString(s, font, brush, new PointF((float)(x * scale), (float)((y + offset) * scale)));
+				float offset = (height - height2 / scale) / 2;
+				g.DrawString(s, font, brush, new PointF(x * scale, (y + offset) * scale));
 			}
 		}
 		/// <summary>文字列をマス目に収める(2行用)</summary>
@@ -1548,22 +1546,22 @@ namespace ImaDokoBoard
 				float width2 = g.MeasureString(sUpper, font).Width;
 				if (height2 / width2 > height / width)
 				{
-					sizeUpper *= (float)(height / height2 * scale);
+					sizeUpper *= height / height2 * scale;
 				}
 				else
 				{
-					sizeUpper *= (float)(width / width2 * scale);
+					sizeUpper *= width / width2 * scale;
 				}
 
 				height2 = g.MeasureString(sLower, font).Height;
 				width2 = g.MeasureString(sLower, font).Width;
 				if (height2 / width2 > height / width)
 				{
-					sizeLower *= (float)(height / height2 * scale);
+					sizeLower *= height / height2 * scale;
 				}
 				else
 				{
-					sizeLower *= (float)(width / width2 * scale);
+					sizeLower *= width / width2 * scale;
 				}
 
 				// All lines share the smallest fitted size so they are drawn at one font size.
@@ -1579,12 +1577,12 @@ namespace ImaDokoBoard
 				font = new Font("MS UI Gothic", size);
 
 				height2 = g.MeasureString(sUpper, font).Height;
-				float offsetUpper = (float)((height - height2 / scale) / 2);
-				g.DrawString(sUpper, font, brush, new PointF((float)(x * scale), (float)((yUpper + offsetUpper) * scale)));
+				float offsetUpper = (height - height2 / scale) / 2;
+				g.DrawString(sUpper, font, brush, new PointF(x * scale, (yUpper + offsetUpper) * scale));
 
 				height2 = g.MeasureString(sLower, font).Height;
-				float offsetLower = (float)((height - height2 / scale) / 2);
-				g.DrawString(sLower, font, brush, new PointF((float)(x * scale), (float)((yLower + offsetLower) * scale)));
+				float offsetLower = (height - height2 / scale) / 2;
+				g.DrawString(sLower, font, brush, new PointF(x * scale, (yLower + offsetLower) * scale));
 			}
 			else
 			{
@@ -1609,33 +1607,33 @@ namespace ImaDokoBoard
 				float width1 = g.MeasureString(s1, font).Width;
 				if (height1 / width1 > height / width)
 				{
-					size1 *= (float)(height / height1 * scale);
+					size1 *= height / height1 * scale;
 				}
 				else
 				{
-					size1 *= (float)(width / width1 * scale);
+					size1 *= width / width1 * scale;
 				}
 
 				float height2 = g.MeasureString(s2, font).Height;
 				float width2 = g.MeasureString(s2, font).Width;
 				if (height2 / width2 > height / width)
 				{
-					size2 *= (float)(height / height2 * scale);
+					size2 *= height / height2 * scale;
 				}
 				else
 				{
-					size2 *= (float)(width / width2 * scale);
+					size2 *= width / width2 * scale;
 				}
 
 				float height3 = g.MeasureString(s3, font).Height;
 				float width3 = g.MeasureString(s3, font).Width;
 				if (height3 / width3 > height / width)
 				{
-					size3 *= (float)(height / height3 * scale);
+					size3 *= height / height3 * scale;
 				}
 				else
 				{
-					size3 *= (float)(width / width3 * scale);
+					size3 *= width / width3 * scale;
 				}
 
 				if (size1 < size2)
@@ -1664,16 +1662,16 @@ namespace ImaDokoBoard
 				font = new Font("MS UI Gothic", size);
 
 				height1 = g.MeasureString(s1, font).Height;
-				float offsetLine1 = (float)((height - height1 / scale) / 2);
-				g.DrawString(s1, font, brush, new PointF((float)(x * scale), (float)((y1 + offsetLine1) * scale)));
+				float offsetLine1 = (height - height1 / scale) / 2;
+				g.DrawString(s1, font, brush, new PointF(x * scale, (y1 + offsetLine1) * scale));
 
 				height2 = g.MeasureString(s2, font).Height;
-				float offsetLine2 = (float)((height - height2 / scale) / 2);
-				g.DrawString(s2, font, brush, new PointF((float)(x * scale), (float)((y2 + offsetLine2) * scale)));
+				float offsetLine2 = (height - height2 / scale) / 2;
+				g.DrawString(s2, font, brush, new PointF(x * scale, (y2 + offsetLine2) * scale));
 
 				height3 = g.MeasureString(s3, font).Height;
-				float offsetLine3 = (float)((height - height3 / scale) / 2);
-				g.DrawString(s3, font, brush, new PointF((float)(x * scale), (float)((y3 + offsetLine3) * scale)));
+				float offsetLine3 = (height - height3 / scale) / 2;
+				g.DrawString(s3, font, brush, new PointF(x * scale, (y3 + offsetLine3) * scale));
 			}
 			else
 			{
