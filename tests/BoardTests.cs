@@ -8,7 +8,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Jobs 1 to 5: the main window's start, board, own row, queued change and deletion.
+    /// The main window's start, board, own row, queued change and deletion.
     /// </summary>
     public class BoardTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Job 11: a member's information, and trusting the member's key.
+    /// A member's information, and trusting the member's key.
     /// </summary>
     public class InformationTests
     {

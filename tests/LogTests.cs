@@ -7,7 +7,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Jobs 9 and 10: the log window's status and message lists, through the calls it makes.
+    /// The log window's status and message lists, through the calls it makes.
     /// </summary>
     public class LogTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Jobs 7 and 8: messages sent and received through the shared folder, as the windows call Mail.
+    /// Messages sent and received through the shared folder, as the windows call Mail.
     /// </summary>
     public class MailTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Job 6: the floor map on a picture box, over a table like the main window's.
+    /// The floor map on a picture box, over a table like the main window's.
     /// </summary>
     public class MapTests
     {

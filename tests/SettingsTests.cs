@@ -6,7 +6,7 @@ using Xunit;
 namespace ImaDokoBoard.Tests
 {
     /// <summary>
-    /// Job 12: the settings dialog's values as the main window passes them and applies them.
+    /// The settings dialog's values as the main window passes them and applies them.
     /// </summary>
     public class SettingsTests
     {
