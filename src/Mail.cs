@@ -36,7 +36,7 @@ namespace ImaDokoBoard
         public static void GetLogBody()
         {
             logBody = new string[GetMaxMailSN() + 1];   //メールログのメールSN最大値をもとにメール本文の配列を確保する
-            int i = ReadMergedLogBody();
+            int lastMergedSN = ReadMergedLogBody();
             string s = Path.Combine(Application.StartupPath, Path.Combine(POST_FOLDER_NAME, MAIL_LOG_FILE_NAME));    //プログラムのバージョンアップを想定して絶対パスにする。
             if (!File.Exists(s))
             {
@@ -51,7 +51,7 @@ namespace ImaDokoBoard
                     {
                         string[] temp = line.Split(SEPARATOR.ToCharArray());   // temp[0]にメールSNが入っている
                         int sn = int.Parse(temp[0]);
-                        if (sn > i)
+                        if (sn > lastMergedSN)
                         {
                             string logBodyFileName = Path.Combine(Application.StartupPath, Path.Combine(POST_FOLDER_NAME, sn.ToString() + ".pbody"));
                             if (File.Exists(logBodyFileName))
@@ -236,8 +236,8 @@ namespace ImaDokoBoard
         public static string GetTempDirectory()
         {
             byte[] randomByte = new byte[TEMP_FOLDER_NAME_SIZE / 8];
-            RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
-            rNGCryptoServiceProvider.GetBytes(randomByte);
+            RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
+            rng.GetBytes(randomByte);
             string temporaryPath = Path.Combine(GetParentTempDirectory(), BitConverter.ToString(randomByte).Replace("-", ""));
             Directory.CreateDirectory(temporaryPath);
             return temporaryPath;
@@ -319,8 +319,8 @@ namespace ImaDokoBoard
         public static byte[] GetSessionKey()
         {
             byte[] sessionKey = new byte[SESSION_KEY_SIZE / 8];
-            RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
-            rNGCryptoServiceProvider.GetBytes(sessionKey);
+            RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
+            rng.GetBytes(sessionKey);
             return sessionKey;
         }
 
